@@ -2,9 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using OBID.ISC.FEIGModularInterface;
 using System.Drawing;
-using OBID.ISC.Devices;
 
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
@@ -821,6 +819,7 @@ namespace LantaTo
                     temp = max;
                 }
                 NFC_PWM_AOC_trackBar.Value = (int)(temp);
+                NFC_PWM_AOC.Text = ((int)temp).ToString();
                 // The percentage is taken against the maximum, not the span from the minimum.
                 temp = temp * 100f / max;
                 NFC_PWM_Percentage.Text = temp.ToString("F2");
@@ -849,6 +848,7 @@ namespace LantaTo
                 temp = max;
             }
             NFC_PWM_AOC_trackBar.Value = (int)(temp);
+            NFC_PWM_AOC.Text = ((int)temp).ToString();
             temp = temp * 100f / max;
             NFC_PWM_Percentage.Text = temp.ToString("F2");
             NFC_PWM_AOC.BackColor = Color.Empty;

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
-using HIDDataEncodingConverter;
 using OBID;
 
 namespace LantaTo

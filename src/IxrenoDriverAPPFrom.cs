@@ -22,6 +22,10 @@ namespace LantaTo
         private System.Timers.Timer DALI_RepeatDataUpdateTimer = new System.Timers.Timer(2500);
         private System.Timers.Timer NFC_PWM_RepeatDataUpdateTimer = new System.Timers.Timer(2500);
         private bool NFCPWMAOCRepeatReadWrite = false;
+        private bool NFC_PWM_Scanned = false;               // set by a complete NFC-B scan
+        private bool NFC_PWM_Percentage_Enable = false;     // NFC-B tag without mA limits
+        private string ReadsubTypeString;                   // NFC-B sub type from block 8
+        private static string _InterfaceSelectionDT;
         public static ChangeDelegate changeEvent;
 
         DriversDictionary DriverClass = new DriversDictionary();
@@ -45,6 +49,7 @@ namespace LantaTo
         private MyDelegateUI NFC_PWM_RepeatAOCWriteUI;          // NFC PWM Timer update UI
 
         private ConnectionConfig ReaderConfig;
+        private FedmIscReader reader = ConnectionConfig.Reader;     // the one FEIG reader that ConnectionConfig connects
         private AboutVersion VersionInfor;
         private AddressMap DCAddrMap = new AddressMap(); 
 
@@ -71,8 +76,8 @@ namespace LantaTo
         private TS_DC_AOC stAOCCurrent = new TS_DC_AOC();
         private TS_DC_ZTV stZTV = new TS_DC_ZTV();
 
-        ushort NFC_ADDR_DC_AOC = 84;
-        ushort NFC_ADDR_DC_ZTV = 88;
+        uint NFC_ADDR_DC_AOC = 84;
+        uint NFC_ADDR_DC_ZTV = 88;
         ushort NFC_ADDR_DC_LAMPCONTROL = 92;
 
         private System.ComponentModel.IContainer components = null;
