@@ -1293,7 +1293,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_driver_name_TB.Location = new System.Drawing.Point(210, 70);
             this.DALI_NFC_driver_name_TB.Name = "DALI_NFC_driver_name_TB";
-            this.DALI_NFC_driver_name_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_driver_name_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_driver_name_TB.TabIndex = 2;
             // 
             // label33
@@ -1308,7 +1308,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_driver_type_TB.Location = new System.Drawing.Point(210, 98);
             this.DALI_NFC_driver_type_TB.Name = "DALI_NFC_driver_type_TB";
-            this.DALI_NFC_driver_type_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_driver_type_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_driver_type_TB.TabIndex = 4;
             // 
             // label34
@@ -1323,7 +1323,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_driver_subtype_TB.Location = new System.Drawing.Point(210, 126);
             this.DALI_NFC_driver_subtype_TB.Name = "DALI_NFC_driver_subtype_TB";
-            this.DALI_NFC_driver_subtype_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_driver_subtype_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_driver_subtype_TB.TabIndex = 6;
             // 
             // label35
@@ -1338,7 +1338,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_Firmware_version_TB.Location = new System.Drawing.Point(210, 154);
             this.DALI_NFC_Firmware_version_TB.Name = "DALI_NFC_Firmware_version_TB";
-            this.DALI_NFC_Firmware_version_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_Firmware_version_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_Firmware_version_TB.TabIndex = 8;
             // 
             // label36
@@ -1353,7 +1353,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_Firmware_revision_TB.Location = new System.Drawing.Point(210, 182);
             this.DALI_NFC_Firmware_revision_TB.Name = "DALI_NFC_Firmware_revision_TB";
-            this.DALI_NFC_Firmware_revision_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_Firmware_revision_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_Firmware_revision_TB.TabIndex = 10;
             // 
             // label37
@@ -1368,7 +1368,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_HW_version_TB.Location = new System.Drawing.Point(210, 210);
             this.DALI_NFC_HW_version_TB.Name = "DALI_NFC_HW_version_TB";
-            this.DALI_NFC_HW_version_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_HW_version_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_HW_version_TB.TabIndex = 12;
             // 
             // label38
@@ -1383,7 +1383,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_PSN_TB.Location = new System.Drawing.Point(210, 238);
             this.DALI_NFC_PSN_TB.Name = "DALI_NFC_PSN_TB";
-            this.DALI_NFC_PSN_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_PSN_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_PSN_TB.TabIndex = 14;
             // 
             // label39
@@ -1398,7 +1398,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_MIN_AOC_TB.Location = new System.Drawing.Point(210, 266);
             this.DALI_NFC_MIN_AOC_TB.Name = "DALI_NFC_MIN_AOC_TB";
-            this.DALI_NFC_MIN_AOC_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_MIN_AOC_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_MIN_AOC_TB.TabIndex = 16;
             // 
             // label40
@@ -1413,7 +1413,7 @@ namespace LantaTo
             // 
             this.DALI_NFC_MAX_AOC_TB.Location = new System.Drawing.Point(210, 294);
             this.DALI_NFC_MAX_AOC_TB.Name = "DALI_NFC_MAX_AOC_TB";
-            this.DALI_NFC_MAX_AOC_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_MAX_AOC_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_MAX_AOC_TB.TabIndex = 18;
             // 
             // label41
@@ -1428,13 +1428,13 @@ namespace LantaTo
             // 
             this.DALI_NFC_MIN_VOT_TB.Location = new System.Drawing.Point(210, 322);
             this.DALI_NFC_MIN_VOT_TB.Name = "DALI_NFC_MIN_VOT_TB";
-            this.DALI_NFC_MIN_VOT_TB.Size = new System.Drawing.Size(220, 22);
+            this.DALI_NFC_MIN_VOT_TB.Size = new System.Drawing.Size(240, 22);
             this.DALI_NFC_MIN_VOT_TB.TabIndex = 20;
             // 
             // label42
             // 
             this.label42.AutoSize = true;
-            this.label42.Location = new System.Drawing.Point(436, 269);
+            this.label42.Location = new System.Drawing.Point(456, 269);
             this.label42.Name = "label42";
             this.label42.TabIndex = 21;
             this.label42.Text = "mA";
@@ -1442,7 +1442,7 @@ namespace LantaTo
             // label43
             // 
             this.label43.AutoSize = true;
-            this.label43.Location = new System.Drawing.Point(436, 297);
+            this.label43.Location = new System.Drawing.Point(456, 297);
             this.label43.Name = "label43";
             this.label43.TabIndex = 22;
             this.label43.Text = "mA";
@@ -1450,7 +1450,7 @@ namespace LantaTo
             // label44
             // 
             this.label44.AutoSize = true;
-            this.label44.Location = new System.Drawing.Point(436, 325);
+            this.label44.Location = new System.Drawing.Point(456, 325);
             this.label44.Name = "label44";
             this.label44.TabIndex = 23;
             this.label44.Text = "V";

@@ -210,6 +210,8 @@ namespace LantaTo.Tests
                     app.Click(read);
                     Assert.DoesNotContain("Read AOC success!", app.Log);
                     Assert.True(App.PumpUntil(() => app.Log.Count(l => l == "Read AOC success!") == 2, 10000));
+                    app.Get<CheckBox>(repeat).Checked = false;
+                    Assert.False(App.PumpUntil(() => app.Log.Count(l => l == "Read AOC success!") == 3, 3000));
                 }
             });
         }
