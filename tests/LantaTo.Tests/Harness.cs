@@ -223,6 +223,12 @@ namespace LantaTo.Tests
     /// <summary>Tag images of each driver family (block number -> 8 hex digits, byte 0 first).</summary>
     static class Tags
     {
+        /// <summary>The tag image of a family: "NFC-A", "NFC-B" (sub type 1, 250-700 mA, 300 mA) or "DALI-NFC".</summary>
+        public static Dictionary<int, string> Of(string family)
+        {
+            return family == "NFC-A" ? NfcA() : family == "NFC-B" ? NfcB(1, 250, 700, 5099) : Dali();
+        }
+
         // NFC-A "DNCM": type 1 sub type 1, 100-700 mA, 54 V, AOC and 0-10V pages, AOC at byte 64
         // (block 16) = 350 mA, 0-10V at byte 68 (block 17): curve 0, 10 %, enabled.
         public static Dictionary<int, string> NfcA()

@@ -58,7 +58,7 @@ namespace LantaTo.Tests
         [InlineData(FEIG, "DALI-NFC", "DALI_NFC")]
         public void ScanShowsThePanelOfTheFamilyInTheTagHeader(string reader, string family, string panel)
         {
-            var tag = family == "NFC-A" ? Tags.NfcA() : family == "NFC-B" ? Tags.NfcB(1, 250, 700, 5099) : Tags.Dali();
+            var tag = Tags.Of(family);
             Ui.Run(() =>
             {
                 using (var app = new App(reader, tag))
@@ -195,12 +195,12 @@ namespace LantaTo.Tests
         }
 
         [Theory]
-        [InlineData("MCU_NFC_Scan_BT", "CB_AOC", "ReadAOC")]
-        [InlineData("NFC_PWM_scan_button", "CB_NFC_PWM_Repeat", "NFC_PWM_ReadAOC_BT")]
-        [InlineData("DALI_NFC_Scan_BT", "DALI_AOC_CB", "DALI_Read_AOC_BT")]
-        public void RepeatBoxRepeatsTheReadEveryTwoAndAHalfSeconds(string scan, string repeat, string read)
+        [InlineData("NFC-A", "MCU_NFC_Scan_BT", "CB_AOC", "ReadAOC")]
+        [InlineData("NFC-B", "NFC_PWM_scan_button", "CB_NFC_PWM_Repeat", "NFC_PWM_ReadAOC_BT")]
+        [InlineData("DALI-NFC", "DALI_NFC_Scan_BT", "DALI_AOC_CB", "DALI_Read_AOC_BT")]
+        public void RepeatBoxRepeatsTheReadEveryTwoAndAHalfSeconds(string family, string scan, string repeat, string read)
         {
-            var tag = scan == "MCU_NFC_Scan_BT" ? Tags.NfcA() : scan == "NFC_PWM_scan_button" ? Tags.NfcB(1, 250, 700, 5099) : Tags.Dali();
+            var tag = Tags.Of(family);
             Ui.Run(() =>
             {
                 using (var app = new App(FEIG, tag))

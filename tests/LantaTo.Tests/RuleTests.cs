@@ -88,18 +88,18 @@ namespace LantaTo.Tests
         }
 
         [Theory]
-        [InlineData("WriteAOC", "TB_NFCA_AOC_XML", "NFC-B", "1", "AOC", "400", "Driver type not match!")]
-        [InlineData("WriteAOC", "TB_NFCA_AOC_XML", "NFC-A", "2", "AOC", "400", "Driver sub type not match!")]
-        [InlineData("WriteAOC", "TB_NFCA_AOC_XML", "NFC-A", "1", "AOC", "800", "AOC in XML out of range !")]
-        [InlineData("WriteZTV", "TB_NFCA_ZTV_XML", "NFC-A", "1", "ZTV", "101", "ZTV in XML out of range !")]
-        [InlineData("NFC_PWM_WriteAOC_BT", "TB_NFC_PWM_XML", "NFC-B", "01", "AOC", "400", "Driver sub type not match!")]
-        [InlineData("NFC_PWM_WriteAOC_BT", "TB_NFC_PWM_XML", "NFC-B", "1", "AOC", "200", "AOC in XML out of range !")]
-        [InlineData("DALI_Write_AOC_BT", "TB_DALI_XML", "NFC-A", "1", "AOC", "400", "Driver type not match!")]
-        [InlineData("DALI_Write_AOC_BT", "TB_DALI_XML", "DALI-NFC", "1", "AOC", "20", "AOC in XML out of range !")]
-        public void XmlForAnotherDriverOrOutOfRangeIsRefused(string write, string xmlBox, string driverType, string subType,
-            string element, string value, string refusal)
+        [InlineData("NFC-A", "WriteAOC", "TB_NFCA_AOC_XML", "NFC-B", "1", "AOC", "400", "Driver type not match!")]
+        [InlineData("NFC-A", "WriteAOC", "TB_NFCA_AOC_XML", "NFC-A", "2", "AOC", "400", "Driver sub type not match!")]
+        [InlineData("NFC-A", "WriteAOC", "TB_NFCA_AOC_XML", "NFC-A", "1", "AOC", "800", "AOC in XML out of range !")]
+        [InlineData("NFC-A", "WriteZTV", "TB_NFCA_ZTV_XML", "NFC-A", "1", "ZTV", "101", "ZTV in XML out of range !")]
+        [InlineData("NFC-B", "NFC_PWM_WriteAOC_BT", "TB_NFC_PWM_XML", "NFC-B", "01", "AOC", "400", "Driver sub type not match!")]
+        [InlineData("NFC-B", "NFC_PWM_WriteAOC_BT", "TB_NFC_PWM_XML", "NFC-B", "1", "AOC", "200", "AOC in XML out of range !")]
+        [InlineData("DALI-NFC", "DALI_Write_AOC_BT", "TB_DALI_XML", "NFC-A", "1", "AOC", "400", "Driver type not match!")]
+        [InlineData("DALI-NFC", "DALI_Write_AOC_BT", "TB_DALI_XML", "DALI-NFC", "1", "AOC", "20", "AOC in XML out of range !")]
+        public void XmlForAnotherDriverOrOutOfRangeIsRefused(string tagFamily, string write, string xmlBox,
+            string driverType, string subType, string element, string value, string refusal)
         {
-            var tag = write == "NFC_PWM_WriteAOC_BT" ? Tags.NfcB(1, 250, 700, 5099) : write == "DALI_Write_AOC_BT" ? Tags.Dali() : Tags.NfcA();
+            var tag = Tags.Of(tagFamily);
             Ui.Run(() =>
             {
                 using (var app = new App(FEIG, tag))
