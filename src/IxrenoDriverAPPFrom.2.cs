@@ -23,12 +23,12 @@ namespace LantaTo
             listViewLog.Columns[1].Width = (int)(listViewLog.Width * 5.5/ 9);
             listViewLog.Columns[2].Width = (int)(listViewLog.Width * 1.98/ 9);
 
-            //调整AOCtrackBar刻度
-            AOCtrackBar.TickFrequency = AOCtrackBar.Maximum / 20;
             // The trackbar limits are parsed from the label texts, so those labels must hold
             // numbers when the form loads.
             AOCtrackBar.Maximum = (int)StrTofloat(label26.Text);
             AOCtrackBar.Minimum = (int)StrTofloat(label25.Text);
+            //调整AOCtrackBar刻度
+            AOCtrackBar.TickFrequency = AOCtrackBar.Maximum / 20;
 
             // Setting Parent to null removes the tab from its TabControl.
             // MCU_NFC_ReadFeatureCapbility reattaches tabPage2 and tabPage3 when the driver
@@ -266,7 +266,7 @@ namespace LantaTo
 
         public void MCU_NFC_ReadFeatureCapbility()
         {
-            IntPtr Pointer_1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(50);
+            IntPtr Pointer_1 = IntPtr.Zero;
             byte[] Dummy = new byte[10];
             uint i;
             uint AddressTmp, j, m;
@@ -313,7 +313,7 @@ namespace LantaTo
 
         public void ReadDCStartAddress()
         {
-            IntPtr Pointer_1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(50);
+            IntPtr Pointer_1 = IntPtr.Zero;
             byte[] Dummy = new byte[10];
             uint i;
             uint AddressTmp, j, m;
@@ -483,7 +483,7 @@ namespace LantaTo
 
         public void UpdateReadZTV()
         {
-            IntPtr Pointer_2 = Marshal.AllocHGlobal(50);
+            IntPtr Pointer_2 = IntPtr.Zero;
             byte[] Dummy = new byte[10];
             uint i;
             uint AddressTmp, j;
@@ -552,7 +552,7 @@ namespace LantaTo
 
         public void UpdateWriteZTV()
         {
-            IntPtr Pointer_1 = Marshal.AllocHGlobal(50);
+            IntPtr Pointer_1 = IntPtr.Zero;
             bool Result;
 
             // An empty text box writes and logs nothing. The bytes written come from SelectedCurve
@@ -685,7 +685,7 @@ namespace LantaTo
             String sCmd = "0104030220";
             string StringCommand = null;
             uint CR95HF_return = 0xFF;
-            IntPtr Pointer_1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(50);
+            IntPtr Pointer_1 = IntPtr.Zero;
             string ShowData;
             byte[] data = new byte[10];
 
@@ -761,9 +761,15 @@ namespace LantaTo
                 }                
             }
 
-            if (ConnectionConfig.ReaderState() == "ST_CR95HF") //ST READER
+            else if (ConnectionConfig.ReaderState() == "ST_CR95HF") //ST READER
             {       
-                ST_CR95HF_Set_Protocol();            
+                // No tag in the field (the protocol selection fails) or a nonzero status from the
+                // reader fails the read.
+                if (!ST_CR95HF_Set_Protocol())
+                {
+                    return false;
+                }
+                Pointer_1 = Marshal.AllocHGlobal(50);
                 try
                 {
                     // The command is the prefix followed by the block number as two hex digits, so
@@ -777,6 +783,10 @@ namespace LantaTo
                         data = strToToHexByte(ShowData);
                         Array.Copy(data, 3, BlockBuffer, 0, 4);
                     }
+                    else
+                    {
+                        throw new InvalidOperationException("CR95HF status " + CR95HF_return.ToString());
+                    }
                     StatusTAG.Text = "Tag found | ";
                 }
                 catch
@@ -787,6 +797,12 @@ namespace LantaTo
                     return false;
                 }
                 Marshal.FreeHGlobal(Pointer_1);
+            }
+            else
+            {
+                // Neither known reader type is configured, so nothing is read.
+                MessageBox.Show("Please connect USB Reader");
+                return false;
             }
 
             // BlockVale still refers to the array assigned at entry, so clearing its four bytes
@@ -822,7 +838,7 @@ namespace LantaTo
             String sCmd = "0104070221";
             string StringCommand = null;
             uint CR95HF_return = 0xFF;
-            IntPtr Pointer_1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(50);
+            IntPtr Pointer_1 = IntPtr.Zero;
 
             Delay1(1);
             if (ConnectionConfig.ReaderState() == "FEIG") // CONNECTION
@@ -868,6 +884,11 @@ namespace LantaTo
                 try
                 {
                     result = reader.SendProtocol(0xB0);
+                    // A nonzero reader status means the tag did not take the block.
+                    if (result != 0)
+                    {
+                        throw new InvalidOperationException(reader.GetStatusText((byte)result));
+                    }
                     StatusTAG.Text = "Tag found | ";
                 }
                 catch (Exception)
@@ -880,7 +901,13 @@ namespace LantaTo
 
             else if (ConnectionConfig.ReaderState() == "ST_CR95HF")
             {
-                ST_CR95HF_Set_Protocol();
+                // No tag in the field (the protocol selection fails) or a nonzero status from the
+                // reader fails the write.
+                if (!ST_CR95HF_Set_Protocol())
+                {
+                    return false;
+                }
+                Pointer_1 = Marshal.AllocHGlobal(50);
                 try
                 {
                     // The command is the prefix, then the block number, then the four data bytes,
@@ -888,6 +915,10 @@ namespace LantaTo
                     // plus "10015E0000".
                     StringCommand = sCmd + address.ToString("x2") + BlockVales[0].ToString("x2") + BlockVales[1].ToString("x2") + BlockVales[2].ToString("x2") + BlockVales[3].ToString("x2");
                     CR95HF_return = (uint)CR95HF_Method.CR95HFDll_STCmd(StringCommand, Pointer_1);
+                    if (CR95HF_return != 0)
+                    {
+                        throw new InvalidOperationException("CR95HF status " + CR95HF_return.ToString());
+                    }
                     StatusTAG.Text = "Tag found | ";
                 }
                 catch
@@ -905,8 +936,8 @@ namespace LantaTo
                 MessageBox.Show("Please connect USB Reader");
                 return false;
             }
-            // This is reached only when the send raised no exception. The line is logged with no
-            // status and no sound.
+            // This is reached only when the send succeeded. The line is logged with no status and
+            // no sound.
             string myVlaue;
             myVlaue = "0x" + Convert.ToString(BlockVales[0], 16) + " ";
             myVlaue = myVlaue + "0x" + Convert.ToString(BlockVales[1], 16) + " ";
@@ -946,7 +977,7 @@ namespace LantaTo
         private bool ST_CR95HF_Set_Protocol() 
         {
             String sCmd = null;
-            IntPtr Pointer_1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(50);
+            IntPtr Pointer_1 = IntPtr.Zero;
 
             Delay1(1);
             try

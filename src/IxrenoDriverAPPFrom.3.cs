@@ -367,8 +367,14 @@ namespace LantaTo
                 return;
             }
 
-            // Get driver from eeprom.
+            // Get driver from eeprom. Without it no calibration can be chosen, so the write fails.
             flag = ReadBlock(8, out read_SubTypeString);
+            if (!flag)
+            {
+                NFC_PWM_AOC.BackColor = Color.Red;
+                UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
+                return;
+            }
             ReadsubTypeString = read_SubTypeString[0].ToString();
 
             // Read whether it is set from slider or from xml?
@@ -608,6 +614,12 @@ namespace LantaTo
             // The subtype is read again from block 8 so the readback conversion matches the tag
             // that was actually written.
             flag = ReadBlock(8, out tempBytesMinMAX); // Read this value again, may be slow, but it can make sure the value is sure.
+            if (!flag)
+            {
+                NFC_PWM_AOC.BackColor = Color.Red;
+                UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
+                return;
+            }
             ReadsubTypeString = tempBytesMinMAX[0].ToString();
 
             tempDouble = Double.Parse(NFC_PWM_XML_AOC);
@@ -807,7 +819,7 @@ namespace LantaTo
             //press enter
             if (e.KeyChar == 0x0d)
             {
-                temp = int.Parse(NFC_PWM_AOC.Text);
+                temp = StrTofloat(NFC_PWM_AOC.Text);
                 min = int.Parse(NFC_PWM_Min_label.Text);
                 max = int.Parse(NFC_PWM_Max_label.Text);
                 if (temp < min)
@@ -828,7 +840,8 @@ namespace LantaTo
         }
 
         /// <summary>
-        /// Same clamp as pressing Enter, applied when focus leaves the box.
+        /// Same clamp as pressing Enter, applied when focus leaves the box. An empty box takes
+        /// the minimum.
         /// </summary>
         private void NFC_PWM_AOC_Leave(object sender, EventArgs e)
         {
@@ -836,7 +849,7 @@ namespace LantaTo
             int max;
             int min;
 
-            temp = int.Parse(NFC_PWM_AOC.Text);
+            temp = StrTofloat(NFC_PWM_AOC.Text);
             min = int.Parse(NFC_PWM_Min_label.Text);
             max = int.Parse(NFC_PWM_Max_label.Text);
             if (temp < min)
@@ -872,13 +885,13 @@ namespace LantaTo
                 max = int.Parse(NFC_PWM_Max_label.Text);
                 if (NFC_PWM_Percentage_Enable)
                 {
-                    temp = float.Parse(NFC_PWM_Percentage.Text);
+                    temp = StrTofloat(NFC_PWM_Percentage.Text);
                 }
                 else
                 {
                     // In mA mode the box holds a percentage of the maximum. Example: 50 with a
                     // maximum of 700 gives 350 mA.
-                    temp = float.Parse(NFC_PWM_Percentage.Text) * max / 100;
+                    temp = StrTofloat(NFC_PWM_Percentage.Text) * max / 100;
                 }
 
                 if (temp < min)
@@ -910,11 +923,11 @@ namespace LantaTo
             max = int.Parse(NFC_PWM_Max_label.Text);
             if (NFC_PWM_Percentage_Enable)
             {
-                temp = float.Parse(NFC_PWM_Percentage.Text);
+                temp = StrTofloat(NFC_PWM_Percentage.Text);
             }
             else
             {
-                temp = float.Parse(NFC_PWM_Percentage.Text) * max / 100;
+                temp = StrTofloat(NFC_PWM_Percentage.Text) * max / 100;
             }
             if (temp < min)
             {

@@ -56,7 +56,7 @@ namespace LantaTo
 
         public void DALI_ReadDCStartAddress()
         {
-            IntPtr myPtr = Marshal.AllocHGlobal(50);
+            IntPtr myPtr = IntPtr.Zero;
             byte[] aucDataAll = new byte[10];
 
             UInt32 uiBlock, uiData, uiAddr, uiAddrAll = 0;
@@ -241,6 +241,12 @@ namespace LantaTo
                         string DriverSubType = root.SelectSingleNode("Driver_sub_type").InnerText;
 
                         bStatuesReadBlcok = ReadBlock(2, out aucData);
+                        if (!bStatuesReadBlcok)
+                        {
+                            DALI_AOC_value.BackColor = Color.Red;
+                            UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
+                            return;
+                        }
                         // Block 2 holds bytes 4 to 7 of the identity area read in
                         // DALI_ReadDeivceInfo, so aucData[0] is the driver sub type. The XML text
                         // must equal its decimal form exactly, so "05" does not match 5.
@@ -455,8 +461,8 @@ namespace LantaTo
                 return;
             }
             // Clamping to the label range keeps the TrackBar assignment within the bounds set
-            // alongside these labels.
-            dali_aoc_value = int.Parse(DALI_AOC_value.Text);
+            // alongside these labels. An empty box takes the minimum.
+            dali_aoc_value = (int)StrTofloat(DALI_AOC_value.Text);
             dali_aoc_min = int.Parse(label53.Text);
             dali_aoc_max = int.Parse(label52.Text);
             if (dali_aoc_value < dali_aoc_min)

@@ -326,8 +326,9 @@ namespace LantaTo
                 case '\r':
                     // Bounds come from label25/label26, set by ReadDeivceInfo. Clamping must
                     // happen before TrackBar.Value is set, because a value outside
-                    // Minimum..Maximum throws. Example: min 100, max 700, typed 900 gives 700.
-                    AOC = int.Parse(AOC_value.Text);
+                    // Minimum..Maximum throws. Example: min 100, max 700, typed 900 gives 700, and
+                    // an empty box gives 100.
+                    AOC = (int)StrTofloat(AOC_value.Text);
                     AOC_min = int.Parse(label25.Text);
                     AOC_max = int.Parse(label26.Text);
 
@@ -404,8 +405,13 @@ namespace LantaTo
                     // type. It is compared as decimal text: sub type 12 matches "12" but not
                     // "0x0C" or "012".
                     bIsok = ReadBlock(2, out byData);
-                    // The result of ReadBlock is not checked before byData is indexed. A failed
-                    // read that throws ends up in the catch below as "Parse XML failed!".
+                    // A failed read fails the write, rather than comparing the zeros it leaves.
+                    if (!bIsok)
+                    {
+                        AOC_value.BackColor = Color.Red;
+                        UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
+                        return;
+                    }
                     if (!TempPSNNumber.Equals(byData[0].ToString()))
                     {
                         UpdateLog("Driver sub type not match!", ReadWriteStauts.Failed, false);
@@ -490,6 +496,12 @@ namespace LantaTo
                     }
                     string TempPSNNumber = root.SelectSingleNode("Driver_sub_type").InnerText;
                     bIsok = ReadBlock(2, out byData);
+                    if (!bIsok)
+                    {
+                        ZTV_Value.BackColor = Color.Red;
+                        UpdateLog("Write ZTV failed !", ReadWriteStauts.Failed, true);
+                        return;
+                    }
                     if (!TempPSNNumber.Equals(byData[0].ToString()))
                     {
                         UpdateLog("Driver sub type not match!", ReadWriteStauts.Failed, false);
@@ -555,9 +567,9 @@ namespace LantaTo
             switch (e.KeyChar)
             {
                 case '\r':
-                    temp = int.Parse(ZTV_Value.Text);
-                    // Typed values clamp to 1..100, e.g. 0 becomes 1 and 150 becomes 100. The XML
-                    // path further down accepts 0 to 100.
+                    temp = (int)StrTofloat(ZTV_Value.Text);
+                    // Typed values clamp to 1..100, e.g. 0 or an empty box becomes 1 and 150
+                    // becomes 100. The XML path further down accepts 0 to 100.
                     temp_min = 1;
                     temp_max = 100;
                     if (temp < temp_min)
@@ -734,8 +746,7 @@ namespace LantaTo
         }
 
         /// <summary>
-        /// Returns false only when an exception is thrown. An inventory that finds no tag still
-        /// returns true.
+        /// Returns false when the inventory finds no tag or an exception is thrown.
         /// </summary>
         bool GetTagInfo()
         {
@@ -802,6 +813,12 @@ namespace LantaTo
                         // listed.
                         StatusTAG.Text = "Tag found | ";
                     }
+                }
+                else
+                {
+                    UpdateLog("Please close to tag!", ReadWriteStauts.Failed, false);
+                    StatusTAG.Text = "Tag not found | ";
+                    return false;
                 }
             }
             catch (Exception)

@@ -129,6 +129,13 @@ namespace LantaTo.Tests
                     app.Get<TextBox>("TB_NFCA_ZTV_XML").Text = App.Xml("NFC-A", "1", "ZTV", "80");
                     app.Click("WriteZTV");
                     Assert.Equal("01500000", app.Block(17));
+
+                    File.Delete(app.TagPath);                                           // the tag leaves the reader
+                    app.Click("ReadZTV");
+                    Assert.Equal("Read ZTV failed !", app.Log.Last());
+                    app.Click("TSM_Slider");
+                    app.Click("WriteZTV");
+                    Assert.Equal("Write ZTV failed !", app.Log.Last());
                 }
             });
         }
@@ -160,6 +167,10 @@ namespace LantaTo.Tests
                     app.Get<TextBox>("TB_NFC_PWM_XML").Text = App.Xml("NFC-B", "1", "AOC", "400");
                     app.Click("NFC_PWM_WriteAOC_BT");
                     Assert.Equal("FFFFD11A", app.Block(0));
+
+                    File.Delete(app.TagPath);                                           // the tag leaves the reader
+                    app.Click("NFC_PWM_WriteAOC_BT");
+                    Assert.Equal("Write AOC failed !", app.Log.Last());
                 }
             });
         }
@@ -340,6 +351,19 @@ namespace LantaTo.Tests
                     app.Get<TextBox>("DALI_AOC_value").Text = "5000";
                     App.Raise(app.Get<TextBox>("DALI_AOC_value"), "OnLeave", EventArgs.Empty);
                     Assert.Equal(new[] { "1", "100", "1000" }, new[] { "ZTV_Value", "NFC_PWM_AOC", "DALI_AOC_value" }.Select(app.Text));
+
+                    // An emptied box takes its lower limit, on Enter and on leaving.
+                    foreach (string box in new[] { "AOC_value", "ZTV_Value", "DALI_AOC_value", "NFC_PWM_Percentage", "NFC_PWM_AOC" })
+                    {
+                        app.Type(box, "");
+                    }
+                    Assert.Equal(new[] { "0", "1", "0", "1" }, new[] { "AOC_value", "ZTV_Value", "DALI_AOC_value", "NFC_PWM_AOC" }.Select(app.Text));
+                    foreach (string box in new[] { "NFC_PWM_Percentage", "NFC_PWM_AOC" })
+                    {
+                        app.Get<TextBox>(box).Text = "";
+                        App.Raise(app.Get<TextBox>(box), "OnLeave", EventArgs.Empty);
+                    }
+                    Assert.Equal("1", app.Text("NFC_PWM_AOC"));
                 }
             });
         }
