@@ -52,8 +52,4 @@ namespace LantaTo
         public byte ubMinPercentage;
         public byte ubEnabled;
     }
-
-    public class AddressMap
-    {
-    }
 }

@@ -2,11 +2,9 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
-using OBID;
 
 namespace LantaTo
 {
@@ -19,9 +17,7 @@ namespace LantaTo
 
         public void DALI_NFC_ReadFeatureCapbility()
         {
-            byte[] aucDataAll = new byte[10];
-
-            UInt32 uiBlock, uiData, uiAddr, uiAddrAll = 0;
+            UInt32 uiBlock, uiData, uiAddrAll = 0;
             byte[] aucData = new byte[4];
             bool bStatuesReadBlcok = false;
             byte[] byteDataAll = new byte[32];
@@ -56,10 +52,7 @@ namespace LantaTo
 
         public void DALI_ReadDCStartAddress()
         {
-            IntPtr myPtr = IntPtr.Zero;
-            byte[] aucDataAll = new byte[10];
-
-            UInt32 uiBlock, uiData, uiAddr, uiAddrAll = 0;
+            UInt32 uiBlock, uiData, uiAddrAll = 0;
             byte[] aucData = new byte[4];
             bool bStatuesReadBlcok = false;
             byte[] byteDataAll = new byte[6 * 4];
@@ -299,11 +292,10 @@ namespace LantaTo
 
         public void DALI_UpdateReadAOC()
         {
-            UInt32 uiBlock, uiData, uiAddr, uiAddrAll = 0;
+            UInt32 uiBlock, uiData, uiAddrAll = 0;
 
             bool bStatuesReadBlcok = false;
 
-            byte[] aucDataAll = new byte[10];
             byte[] aucData = new byte[4];
             byte[] byteDataAoc = new byte[4 * 4];
             #region NFC reader is wrong
@@ -366,7 +358,7 @@ namespace LantaTo
 
         public void DALI_UpdateWriteAOC()
         {
-            UInt32 uiBlock, uiData, uiAddr, uiAddrAll;
+            UInt32 uiBlock;
             byte[] aucData = new byte[4];
             bool bStatuesReadBlcok = false;
 
@@ -645,7 +637,7 @@ namespace LantaTo
             XmlElement applemap = appdoc.DocumentElement;
             string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
             // Falls back to C:\ when the remembered folder no longer exists.
-            if (!System.IO.Directory.Exists(AppendAdr))
+            if (!Directory.Exists(AppendAdr))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
@@ -669,7 +661,7 @@ namespace LantaTo
                 MessageBox.Show("Please select a XML file!");
             }
             #region Save last cfg file address into appconfig
-            if (System.IO.File.Exists(openFileDialog1.FileName))
+            if (File.Exists(openFileDialog1.FileName))
             {
                 string property = openFileDialog1.FileName;
                 // Removing the file name leaves the folder with its trailing separator, which is
@@ -707,7 +699,7 @@ namespace LantaTo
             appdoc.Load(AppConfigFile);
             XmlElement applemap = appdoc.DocumentElement;
             string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
-            if (!System.IO.Directory.Exists(AppendAdr))
+            if (!Directory.Exists(AppendAdr))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
@@ -729,7 +721,7 @@ namespace LantaTo
                 MessageBox.Show("Please select a XML file!");
             }
             #region Save last cfg file address into appconfig
-            if (System.IO.File.Exists(openFileDialog1.FileName))
+            if (File.Exists(openFileDialog1.FileName))
             {
                 string property = openFileDialog1.FileName;
                 property = property.Replace(openFileDialog1.SafeFileName, "");
@@ -747,7 +739,7 @@ namespace LantaTo
             appdoc.Load(AppConfigFile);
             XmlElement applemap = appdoc.DocumentElement;
             string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
-            if (!System.IO.Directory.Exists(AppendAdr))
+            if (!Directory.Exists(AppendAdr))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
@@ -768,7 +760,7 @@ namespace LantaTo
                 MessageBox.Show("Please select a XML file!");
             }
             #region Save last cfg file address into appconfig
-            if (System.IO.File.Exists(openFileDialog1.FileName))
+            if (File.Exists(openFileDialog1.FileName))
             {
                 string property = openFileDialog1.FileName;
                 property = property.Replace(openFileDialog1.SafeFileName, "");
@@ -786,7 +778,7 @@ namespace LantaTo
             appdoc.Load(AppConfigFile);
             XmlElement applemap = appdoc.DocumentElement;
             string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
-            if (!System.IO.Directory.Exists(AppendAdr))
+            if (!Directory.Exists(AppendAdr))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
@@ -808,7 +800,7 @@ namespace LantaTo
                 MessageBox.Show("Please select a XML file!");
             }
             #region Save last cfg file address into appconfig
-            if (System.IO.File.Exists(openFileDialog1.FileName))
+            if (File.Exists(openFileDialog1.FileName))
             {
                 string property = openFileDialog1.FileName;
                 property = property.Replace(openFileDialog1.SafeFileName, "");

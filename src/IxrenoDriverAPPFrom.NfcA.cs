@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -266,10 +265,8 @@ namespace LantaTo
 
         public void MCU_NFC_ReadFeatureCapbility()
         {
-            IntPtr Pointer_1 = IntPtr.Zero;
-            byte[] Dummy = new byte[10];
             uint i;
-            uint AddressTmp, j, m;
+            uint AddressTmp, j;
             byte[] BlockData = new byte[4];
             bool Result;
             byte[] ReadData = new byte[32];
@@ -313,10 +310,8 @@ namespace LantaTo
 
         public void ReadDCStartAddress()
         {
-            IntPtr Pointer_1 = IntPtr.Zero;
-            byte[] Dummy = new byte[10];
             uint i;
-            uint AddressTmp, j, m;
+            uint AddressTmp, j;
             byte[] BlockData = new byte[4];
             bool Result;
             byte[] ReadData = new byte[24];
@@ -351,9 +346,8 @@ namespace LantaTo
 
         public void UpdateReadAOC()
         {
-            byte[] Dummy = new byte[10];
             uint i;
-            uint AddressTmp, j, m;
+            uint AddressTmp, j;
             byte[] BlockData = new byte[4];
             bool Result;
             byte[] ReadData = new byte[16];
@@ -483,8 +477,6 @@ namespace LantaTo
 
         public void UpdateReadZTV()
         {
-            IntPtr Pointer_2 = IntPtr.Zero;
-            byte[] Dummy = new byte[10];
             uint i;
             uint AddressTmp, j;
             byte[] BlockData = new byte[4];
@@ -552,7 +544,6 @@ namespace LantaTo
 
         public void UpdateWriteZTV()
         {
-            IntPtr Pointer_1 = IntPtr.Zero;
             bool Result;
 
             // An empty text box writes and logs nothing. The bytes written come from SelectedCurve
@@ -678,7 +669,7 @@ namespace LantaTo
         {
             byte[] BlockBuffer = new byte[4];
             byte iaddress;
-            int i, j, k, iAddrMode;
+            int i, iAddrMode;
             long CommandValue = 0x04000001;
             long iBlockHeadOption;
             string sBlockEndOption;

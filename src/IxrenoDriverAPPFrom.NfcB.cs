@@ -4,10 +4,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Drawing;
 
-using System.Xml.Serialization;
-using System.CodeDom.Compiler;
-using LantaTo;
-
 namespace LantaTo
 {
     public partial class IxrenoDriverAPPFrom : Form

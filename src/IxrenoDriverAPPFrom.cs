@@ -1,12 +1,8 @@
 using System;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
-using System.Timers;
-using System.Threading;
-using LantaTo;
 using OBID;
 
 namespace LantaTo
@@ -50,8 +46,6 @@ namespace LantaTo
 
         private ConnectionConfig ReaderConfig;
         private FedmIscReader reader = ConnectionConfig.Reader;     // the one FEIG reader that ConnectionConfig connects
-        private AboutVersion VersionInfor;
-        private AddressMap DCAddrMap = new AddressMap(); 
 
         private TS_DC_PRODUCT_IDENTIFICATION stDCDevice = new TS_DC_PRODUCT_IDENTIFICATION();
         private TS_DC_PRODUCT_PROPERTIES stAOCNorm = new TS_DC_PRODUCT_PROPERTIES();
