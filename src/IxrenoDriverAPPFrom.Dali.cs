@@ -40,7 +40,7 @@ namespace LantaTo
                 Delay1(1);
             }
 
-            stCapbilityOption.ubByte1 = (byte)byteDataAll[0];
+            stCapbilityOption.ubByte1 = byteDataAll[0];
             // Bit 0 of the first capability byte enables the extra page by attaching tabPage4 to
             // tabControl2. When the bit is clear, or a read fails, the page's parent is left as it
             // was.
@@ -123,12 +123,12 @@ namespace LantaTo
 
             // Identity layout: bytes 0-2 firmware version, 3 device type, 4 sub type, 5-6 firmware
             // revision, 7-10 serial bytes, 11-12 hardware revision.
-            stDCDevice.ubControlGearFirmwareVersionMajor = (byte)byteDataInfo[0];
-            stDCDevice.ubControlGearFirmwareVersionMinor = (byte)byteDataInfo[1];
-            stDCDevice.ubControlGearFirmwareVersionPatch = (byte)byteDataInfo[2];
+            stDCDevice.ubControlGearFirmwareVersionMajor = byteDataInfo[0];
+            stDCDevice.ubControlGearFirmwareVersionMinor = byteDataInfo[1];
+            stDCDevice.ubControlGearFirmwareVersionPatch = byteDataInfo[2];
 
-            stDCDevice.ubDeviceType = (byte)byteDataInfo[3];
-            stDCDevice.ubDeviceSubType = (byte)byteDataInfo[4];
+            stDCDevice.ubDeviceType = byteDataInfo[3];
+            stDCDevice.ubDeviceSubType = byteDataInfo[4];
 
             // Multi-byte fields are big-endian, high byte first.
             stDCDevice.usFirmwareRevision = Convert.ToUInt16(((byteDataInfo[5] << 8) | (byteDataInfo[6])));
@@ -217,7 +217,7 @@ namespace LantaTo
 
                         XmlDocument doc = new XmlDocument();
                         doc.Load(file);
-                        System.Xml.XmlElement root = doc.DocumentElement;
+                        XmlElement root = doc.DocumentElement;
 
                         // A missing node throws here and ends in the catch below as a parse
                         // failure. Non-numeric text in the AOC node or in the range labels does
@@ -392,7 +392,6 @@ namespace LantaTo
                     Delay1(1);
                 }
 
-                bStatuesReadBlcok = false;
                 byte[] byteData = new byte[4];
                 // Only the first block is read back, and only its first two bytes are compared,
                 // since those carry the current.
@@ -443,12 +442,11 @@ namespace LantaTo
             int dali_aoc_max;
             // Only digits and backspace may be typed. Enter is also marked handled, which keeps it
             // out of the box, but the code below still runs for it.
-            if ((e.KeyChar < (char)48 || e.KeyChar > 57) && e.KeyChar != (char)8)
+            if ((e.KeyChar < '0' || e.KeyChar > '9') && e.KeyChar != (char)8)
             {
                 e.Handled = true;
             }
-            char keyChar = e.KeyChar;
-            if (keyChar != '\r')
+            if (e.KeyChar != '\r')
             {
                 return;
             }
@@ -466,7 +464,7 @@ namespace LantaTo
                 dali_aoc_value = dali_aoc_max;
             }
             DALI_AOC_Tracker.Value = dali_aoc_value;
-            DALI_AOC_value.Text = string.Concat(dali_aoc_value);
+            DALI_AOC_value.Text = dali_aoc_value.ToString();
             DALI_AOC_value.BackColor = Color.Empty;
         }      
 

@@ -391,19 +391,19 @@ namespace LantaTo
             // setting TrackBar.Value outside Minimum..Maximum throws ArgumentOutOfRangeException.
             if (stAOCCurrent.usAocCurrent > AOCtrackBar.Maximum)
             {
-                AOCtrackBar.Value = (int)(AOCtrackBar.Maximum);
+                AOCtrackBar.Value = AOCtrackBar.Maximum;
                 AOC_value.BackColor = Color.Red;
                 UpdateLog("Read AOC out of range!", ReadWriteStauts.Failed, true);
             }
             else if (stAOCCurrent.usAocCurrent < AOCtrackBar.Minimum)
             {
-                AOCtrackBar.Value = (int)(AOCtrackBar.Minimum);
+                AOCtrackBar.Value = AOCtrackBar.Minimum;
                 AOC_value.BackColor = Color.Red;
                 UpdateLog("Read AOC out of range!", ReadWriteStauts.Failed, true);
             }
             else
             {
-                AOCtrackBar.Value = (int)(stAOCCurrent.usAocCurrent);
+                AOCtrackBar.Value = stAOCCurrent.usAocCurrent;
                 AOC_value.BackColor = Color.Empty;
                 UpdateLog("Read AOC success!", ReadWriteStauts.Success, true);
             }
@@ -439,8 +439,6 @@ namespace LantaTo
                     }
                     Delay1(1);
                 }
-
-                Result = false;
 
                 // Only the first block is read back, and only bytes 0 and 1, which hold the
                 // current, are compared.
@@ -519,7 +517,7 @@ namespace LantaTo
             // check box. Any other byte shows as Indeterminate.
             if (stZTV.ubEnabled == 0x00 || stZTV.ubEnabled == 0x01)
             {
-                checkBox1.CheckState = (CheckState)(Int16)(stZTV.ubEnabled);
+                checkBox1.CheckState = (CheckState)stZTV.ubEnabled;
             }
             else
             {
@@ -559,7 +557,7 @@ namespace LantaTo
                 WriteData[1] = (byte)(StrTofloat(MCU_NFC_XML_ZTV));                
                 // The CheckState is written as its number, 0, 1 or 2. An indeterminate box writes
                 // 2, which the read path shows as Indeterminate again.
-                WriteData[2] = (byte)(checkBox1.CheckState); ;
+                WriteData[2] = (byte)checkBox1.CheckState;
                 WriteData[3] = 0x00;
                 for (uint i = (NFC_ADDR_DC_ZTV / 4); i < (NFC_ADDR_DC_ZTV / 4 + SizeCalculate4Bytes((ushort)Marshal.SizeOf(stZTV))); i++)
                 {
@@ -973,12 +971,12 @@ namespace LantaTo
             Delay1(1);
             try
             {
-                Pointer_1 = System.Runtime.InteropServices.Marshal.AllocHGlobal(50);
+                Pointer_1 = Marshal.AllocHGlobal(50);
                 sCmd = "010202010D";
                 Int32 test = CR95HF_Method.CR95HFDll_STCmd(sCmd, Pointer_1); 
                 if (test != 0)
                 {
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal(Pointer_1);
+                    Marshal.FreeHGlobal(Pointer_1);
                     UpdateLog("Please close to tag!", ReadWriteStauts.Failed, false);
                     StatusTAG.Text = "Tag not found | ";
                     return false;
@@ -986,12 +984,12 @@ namespace LantaTo
             }
             catch
             {
-                System.Runtime.InteropServices.Marshal.FreeHGlobal(Pointer_1);
+                Marshal.FreeHGlobal(Pointer_1);
                 UpdateLog("Please close to tag!", ReadWriteStauts.Failed, false);
                 StatusTAG.Text = "Tag not found | ";
                 return false;
             }
-            System.Runtime.InteropServices.Marshal.FreeHGlobal(Pointer_1);
+            Marshal.FreeHGlobal(Pointer_1);
             StatusTAG.Text = "Tag found | ";
             return true;
         }

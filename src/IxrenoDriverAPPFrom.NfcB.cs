@@ -81,7 +81,6 @@ namespace LantaTo
                     NFC_PWM_DriverSubtype_TB.Text = " ";
                 }
             }
-            flag = false;
             flag = ReadBlock(6, out read_SubTypeString);// EEPROM and hardware version
             if (flag)
             {
@@ -90,7 +89,6 @@ namespace LantaTo
                 EEPROM_Version_TB.Text = read_SubTypeString[3].ToString() + " . " + read_SubTypeString[2].ToString();
                 HWVersion_TB.Text = read_SubTypeString[1].ToString() + " . " + read_SubTypeString[0].ToString();
             }
-            flag = false;
             flag = ReadBlock(7, out read_SubTypeString);
             byte[] tempBytesMinMax = new byte[2];
             if (flag)
@@ -99,11 +97,11 @@ namespace LantaTo
                 tempBytesMinMax[1] = read_SubTypeString[1];
                 // Block 7 holds the minimum in bytes 0 and 1 and the maximum in bytes 2 and 3,
                 // each low byte first.
-                min = System.BitConverter.ToUInt16(tempBytesMinMax, 0);
+                min = BitConverter.ToUInt16(tempBytesMinMax, 0);
 
                 tempBytesMinMax[0] = read_SubTypeString[2];
                 tempBytesMinMax[1] = read_SubTypeString[3];
-                max = System.BitConverter.ToUInt16(tempBytesMinMax, 0);
+                max = BitConverter.ToUInt16(tempBytesMinMax, 0);
             }
             else
             {
@@ -143,8 +141,8 @@ namespace LantaTo
             {
                 NFC_PWM_Min_label.Text = min.ToString();
                 NFC_PWM_Max_label.Text = max.ToString();
-                NFC_PWM_AOC_trackBar.Minimum = (int)StrTofloat(min.ToString());
-                NFC_PWM_AOC_trackBar.Maximum = (int)StrTofloat(max.ToString());
+                NFC_PWM_AOC_trackBar.Minimum = (int)min;
+                NFC_PWM_AOC_trackBar.Maximum = (int)max;
                 // Example: a maximum of 700 gives a tick every 70.
                 NFC_PWM_AOC_trackBar.TickFrequency = NFC_PWM_AOC_trackBar.Maximum / 10;
                 NFC_PWM_Min_unit_label.Text = "mA";
@@ -206,7 +204,6 @@ namespace LantaTo
             byte[] tempBytes = new byte[2];
             double tempDouble;
             int tempInt = 0;
-            flag = false;
             flag = ReadBlock(0, out read_SubTypeString);
             if (!flag)
             {
@@ -217,7 +214,7 @@ namespace LantaTo
             tempBytes[1] = read_SubTypeString[3];
             tempBytes[0] = read_SubTypeString[2];
             // Block 0 bytes 2 and 3 hold the AOC count, low byte first. Bytes 0 and 1 are ignored.
-            tempDouble = System.BitConverter.ToUInt16(tempBytes, 0);
+            tempDouble = BitConverter.ToUInt16(tempBytes, 0);
             flag = ReadBlock(8, out read_SubTypeString);
             if (!flag)
             {
@@ -493,7 +490,7 @@ namespace LantaTo
                 }
                 catch (Exception e1)
                 {
-                    System.Windows.Forms.MessageBox.Show("Parse XML failed!" + e1.ToString());
+                    MessageBox.Show("Parse XML failed!" + e1.ToString());
                     return;
                 }
             }
@@ -635,7 +632,6 @@ namespace LantaTo
             }
 
             // Double check the writtten.
-            flag = false;
             byte[] read_AOC = new byte[4];
             flag = ReadBlock(0, out read_AOC);
             if (!flag)
@@ -648,7 +644,7 @@ namespace LantaTo
             {
                 tempBytes[1] = read_AOC[3];
                 tempBytes[0] = read_AOC[2];
-                tempDouble = System.BitConverter.ToUInt16(tempBytes, 0);
+                tempDouble = BitConverter.ToUInt16(tempBytes, 0);
                 if (ReadsubTypeString == 1.ToString())
                 {
                     if (tempDouble < 4482)
@@ -757,10 +753,9 @@ namespace LantaTo
             bool flag = false;
             byte[] write_AOC = { 0xff, 0xff, 0x00, 0x00 };
             byte[] tempBytes;
-            float tempFlaot = 13560.0f;
 
             // Write Frequency.
-            tempBytes = BitConverter.GetBytes((int)tempFlaot);
+            tempBytes = BitConverter.GetBytes(13560);
             write_AOC[2] = tempBytes[0];
             write_AOC[3] = tempBytes[1];
             // The result of the write is discarded. Only the readback comparison below decides
@@ -768,7 +763,6 @@ namespace LantaTo
             flag = WriteBlock(11, write_AOC);
 
             // Double check the writtten.
-            flag = false;
             byte[] read_AOC = new byte[4];
             flag = ReadBlock(11, out read_AOC);
             if (flag)
@@ -1022,7 +1016,6 @@ namespace LantaTo
             byte[] NFCMCU_WD_Head = { (byte)'D', (byte)'N', (byte)'C', (byte)'M' };
             byte[] DALINFC_Head = { (byte)'D', (byte)'N', (byte)'L', (byte)'D' };
 
-            flag = false;
             // The NFC-B header is checked first, in block 4. Only if it is absent is block 124
             // read and compared against the other two headers.
             flag = ReadBlock(4, out read_SubTypeString);
@@ -1036,7 +1029,6 @@ namespace LantaTo
             }
             if (!GetDriverState)
             {
-                flag = false;
                 flag = ReadBlock(124, out read_SubTypeString);
                 if (flag && NFCMCU_WD_Head.SequenceEqual(read_SubTypeString)) // Check head.
                 {
@@ -1124,9 +1116,9 @@ namespace LantaTo
             // Type 2 is DALI-NFC. Any other type shows its number and clears the name.
             if (stDCDevice.ubDeviceType == 2)// DALI-NFC
             {
-                if (DriverClass.DALINFCDrivers.Keys.Contains((uint)stDCDevice.ubDeviceSubType))
+                if (DriverClass.DALINFCDrivers.Keys.Contains(stDCDevice.ubDeviceSubType))
                 {
-                    DALI_NFC_driver_name_TB.Text = DriverClass.DALINFCDrivers[(uint)stDCDevice.ubDeviceSubType];
+                    DALI_NFC_driver_name_TB.Text = DriverClass.DALINFCDrivers[stDCDevice.ubDeviceSubType];
                     DALI_NFC_driver_type_TB.Text = "DALI-NFC";
                 }
                 else

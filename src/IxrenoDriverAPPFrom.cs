@@ -615,7 +615,7 @@ namespace LantaTo
             }
             Index = 0;
             //read Product Properties
-            for (i = 5; i < 0 + 7; i++)
+            for (i = 5; i < 7; i++)
             {
                 bIsok = ReadBlock((int)i, out ReadTemp);
                 if (!bIsok)
@@ -759,11 +759,11 @@ namespace LantaTo
                 // Table 2 is cleared before the inventory so the counts below reflect only this
                 // scan.
                 message = reader.ResetTable(2);
-                message = reader.SendProtocol((byte)105);           // Programmierprogramm sendet Reset RF Protokoll
+                message = reader.SendProtocol(105);           // Programmierprogramm sendet Reset RF Protokoll
                 Console.Write("RF-Reset: ");
                 Console.WriteLine(reader.GetErrorText(message));
 
-                message = reader.SendProtocol((byte)0xB0);                         // Programmierprogramm sendet Command INVENTORY
+                message = reader.SendProtocol(0xB0);                         // Programmierprogramm sendet Command INVENTORY
                 Console.Write("Inventory: ");
                 if (message < 0)
                 {
@@ -779,7 +779,7 @@ namespace LantaTo
                 while (reader.GetLastStatus() == 0x94)          // 标签冲突
                 {
                     reader.SetData("03 10 08 01 01 07 01", (byte)1);
-                    reader.SendProtocol((byte)0xB0);       // 重新发送 INVENTORY   
+                    reader.SendProtocol(0xB0);       // 重新发送 INVENTORY   
 
                 }
                 int intTagCount = reader.GetTableLength(2); //获得标签数量
