@@ -15,19 +15,19 @@ namespace LantaTo
         /// </summary>
         #region Dali operate function
 
-        public void DALI_NFC_ReadFeatureCapbility()
+        public void DALI_NFC_ReadFeatureCapability()
         {
             UInt32 uiBlock, uiData, uiAddrAll = 0;
             byte[] aucData = new byte[4];
-            bool bStatuesReadBlcok = false;
+            bool bStatusReadBlock = false;
             byte[] byteDataAll = new byte[32];
 
-            // byteDataAll holds 32 bytes, so the size of stCapbilityOption must round up to at
+            // byteDataAll holds 32 bytes, so the size of stCapabilityOption must round up to at
             // most eight blocks, or the copy below runs past its end.
-            for (uiBlock = 7; uiBlock < 7 + SizeCalculate4Bytes(((UInt16)Marshal.SizeOf(stCapbilityOption))); uiBlock++)
+            for (uiBlock = 7; uiBlock < 7 + SizeCalculate4Bytes(((UInt16)Marshal.SizeOf(stCapabilityOption))); uiBlock++)
             {
-                bStatuesReadBlcok = ReadBlock((int)(uiBlock), out aucData);
-                if (!bStatuesReadBlcok)
+                bStatusReadBlock = ReadBlock((int)(uiBlock), out aucData);
+                if (!bStatusReadBlock)
                 {
                     UpdateLog("Read feature capbility failed !", ReadWriteStauts.Failed, false);
                     return;
@@ -40,11 +40,11 @@ namespace LantaTo
                 Delay1(1);
             }
 
-            stCapbilityOption.ubByte1 = byteDataAll[0];
+            stCapabilityOption.ubByte1 = byteDataAll[0];
             // Bit 0 of the first capability byte enables the extra page by attaching tabPage4 to
             // tabControl2. When the bit is clear, or a read fails, the page's parent is left as it
             // was.
-            if((stCapbilityOption.ubByte1 & 0x01) == 0x01)
+            if((stCapabilityOption.ubByte1 & 0x01) == 0x01)
             {
                 tabPage4.Parent = tabControl2;
             }            
@@ -54,14 +54,14 @@ namespace LantaTo
         {
             UInt32 uiBlock, uiData, uiAddrAll = 0;
             byte[] aucData = new byte[4];
-            bool bStatuesReadBlcok = false;
+            bool bStatusReadBlock = false;
             byte[] byteDataAll = new byte[6 * 4];
 
             // byteDataAll holds 24 bytes, so at most six blocks fit.
             for (uiBlock = 15; uiBlock < 15 + SizeCalculate4Bytes(((UInt16)Marshal.SizeOf(stAddressTable))); uiBlock++)
             {
-                bStatuesReadBlcok = ReadBlock((int)uiBlock, out aucData);
-                if (!bStatuesReadBlcok)
+                bStatusReadBlock = ReadBlock((int)uiBlock, out aucData);
+                if (!bStatusReadBlock)
                 {
                     UpdateLog("Read DC start address failed !", ReadWriteStauts.Failed, false);
                     return;
@@ -78,9 +78,9 @@ namespace LantaTo
             NFC_ADDR_DC_AOC = Convert.ToUInt16((byteDataAll[0] << 8) | (byteDataAll[1]));
         }
 
-        private void DALI_ReadDeivceInfo()
+        private void DALI_ReadDeviceInfo()
         {
-            bool bStatuesReadBlcok = false;
+            bool bStatusReadBlock = false;
 
             uint uiBlock, uiData, uiAddrAll = 0;
             byte[] aucData = new byte[4];
@@ -91,8 +91,8 @@ namespace LantaTo
             // the ratings buffer.
             for (uiBlock = 1; uiBlock < 5; uiBlock++)
             {
-                bStatuesReadBlcok = ReadBlock((int)uiBlock, out aucData);
-                if (!bStatuesReadBlcok)
+                bStatusReadBlock = ReadBlock((int)uiBlock, out aucData);
+                if (!bStatusReadBlock)
                 {
                     UpdateLog("Read failed !", ReadWriteStauts.Failed, false);
                     return;
@@ -107,8 +107,8 @@ namespace LantaTo
             uiAddrAll = 0x0;
             for (uiBlock = 5; uiBlock < 7; uiBlock++)
             {
-                bStatuesReadBlcok = ReadBlock((int)uiBlock, out aucData);
-                if (!bStatuesReadBlcok)
+                bStatusReadBlock = ReadBlock((int)uiBlock, out aucData);
+                if (!bStatusReadBlock)
                 {
                     UpdateLog("Read failed !", ReadWriteStauts.Failed, false);
                     return;
@@ -187,14 +187,14 @@ namespace LantaTo
         //The thread of write AOC
         private void DALI_Write_AOC_BT_Click(object sender, EventArgs e)
         {
-            bool bStatuesReadBlcok = false;
+            bool bStatusReadBlock = false;
             byte[] aucData = new byte[4];
             {
                 #region NFC reader is wrong
                 // Checked before any tag access; a null state means no reader is available.
                 if (ConnectionConfig.ReaderState() == null)
                 {
-                    StatuesNFCReader.Text = " | Reader status NOK |";
+                    StatusNFCReader.Text = " | Reader status NOK |";
                     StatusTAG.Text = "Tag not found | ";
                     MessageBox.Show("Please connect USB Reader");
 
@@ -233,15 +233,15 @@ namespace LantaTo
                         }
                         string DriverSubType = root.SelectSingleNode("Driver_sub_type").InnerText;
 
-                        bStatuesReadBlcok = ReadBlock(2, out aucData);
-                        if (!bStatuesReadBlcok)
+                        bStatusReadBlock = ReadBlock(2, out aucData);
+                        if (!bStatusReadBlock)
                         {
                             DALI_AOC_value.BackColor = Color.Red;
                             UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
                             return;
                         }
                         // Block 2 holds bytes 4 to 7 of the identity area read in
-                        // DALI_ReadDeivceInfo, so aucData[0] is the driver sub type. The XML text
+                        // DALI_ReadDeviceInfo, so aucData[0] is the driver sub type. The XML text
                         // must equal its decimal form exactly, so "05" does not match 5.
                         if (!DriverSubType.Equals(aucData[0].ToString()))
                         {
@@ -250,8 +250,8 @@ namespace LantaTo
                             return;
                         }
 
-                        XmlNode lpedegine = root.SelectSingleNode("AOC_value");
-                        DALI_NFC_XML_AOC = lpedegine.SelectSingleNode("AOC").InnerText;
+                        XmlNode xmlAOCValue = root.SelectSingleNode("AOC_value");
+                        DALI_NFC_XML_AOC = xmlAOCValue.SelectSingleNode("AOC").InnerText;
 
                         int AOCvalue = int.Parse(DALI_NFC_XML_AOC);
                         // The range comes from the labels set by the last device read.
@@ -294,14 +294,14 @@ namespace LantaTo
         {
             UInt32 uiBlock, uiData, uiAddrAll = 0;
 
-            bool bStatuesReadBlcok = false;
+            bool bStatusReadBlock = false;
 
             byte[] aucData = new byte[4];
             byte[] byteDataAoc = new byte[4 * 4];
             #region NFC reader is wrong
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
 
@@ -313,8 +313,8 @@ namespace LantaTo
             // four blocks.
             for (uiBlock = NFC_ADDR_DC_AOC / 4u; uiBlock < (NFC_ADDR_DC_AOC / 4u + SizeCalculate4Bytes(((UInt16)Marshal.SizeOf(stAOCCurrent)))); uiBlock++)
             {
-                bStatuesReadBlcok = ReadBlock((int)(uiBlock), out aucData);
-                if (!bStatuesReadBlcok)
+                bStatusReadBlock = ReadBlock((int)(uiBlock), out aucData);
+                if (!bStatusReadBlock)
                 {
                     UpdateLog("Read AOC failed !", ReadWriteStauts.Failed, true);
                     DALI_AOC_value.BackColor = Color.Red;
@@ -360,7 +360,7 @@ namespace LantaTo
         {
             UInt32 uiBlock;
             byte[] aucData = new byte[4];
-            bool bStatuesReadBlcok = false;
+            bool bStatusReadBlock = false;
 
             // The cast truncates toward zero, so an entry of 350.9 becomes 350.
             int aoc = (int)(StrTofloat(DALI_NFC_XML_AOC));
@@ -380,8 +380,8 @@ namespace LantaTo
                 // written as zero.
                 for (uiBlock = NFC_ADDR_DC_AOC / 4u; uiBlock < (NFC_ADDR_DC_AOC / 4u + SizeCalculate4Bytes(((UInt16)Marshal.SizeOf(stAOCCurrent)))); uiBlock++)
                 {
-                    bStatuesReadBlcok = WriteBlock((int)(uiBlock), aucData);
-                    if (!bStatuesReadBlcok)
+                    bStatusReadBlock = WriteBlock((int)(uiBlock), aucData);
+                    if (!bStatusReadBlock)
                     {
                         
                         DALI_AOC_value.BackColor = Color.Red;
@@ -395,8 +395,8 @@ namespace LantaTo
                 byte[] byteData = new byte[4];
                 // Only the first block is read back, and only its first two bytes are compared,
                 // since those carry the current.
-                bStatuesReadBlcok = ReadBlock((int)(NFC_ADDR_DC_AOC / 4), out byteData);
-                if (bStatuesReadBlcok)
+                bStatusReadBlock = ReadBlock((int)(NFC_ADDR_DC_AOC / 4), out byteData);
+                if (bStatusReadBlock)
                 {
                     if ((aucData[0] == byteData[0]) && (aucData[1] == byteData[1]))
                     {
@@ -632,17 +632,17 @@ namespace LantaTo
             #region Read last cfg file address from appconfig
             XmlDocument appdoc = new XmlDocument();
             appdoc.Load(AppConfigFile);
-            XmlElement applemap = appdoc.DocumentElement;
-            string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
+            XmlElement appConfigRoot = appdoc.DocumentElement;
+            string LastXmlFolder = appConfigRoot.SelectSingleNode("XML_Address").InnerText;
             // Falls back to C:\ when the remembered folder no longer exists.
-            if (!Directory.Exists(AppendAdr))
+            if (!Directory.Exists(LastXmlFolder))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
             }
             else
             {
-                openFileDialog1.InitialDirectory = AppendAdr;
+                openFileDialog1.InitialDirectory = LastXmlFolder;
             }
 
             #endregion  
@@ -665,7 +665,7 @@ namespace LantaTo
                 // Removing the file name leaves the folder with its trailing separator, which is
                 // stored for the next dialog.
                 property = property.Replace(openFileDialog1.SafeFileName, "");
-                applemap.SelectSingleNode("XML_Address").InnerText = property;
+                appConfigRoot.SelectSingleNode("XML_Address").InnerText = property;
                 appdoc.Save(AppConfigFile);
             }
             #endregion
@@ -695,16 +695,16 @@ namespace LantaTo
             #region Read last cfg file address from appconfig
             XmlDocument appdoc = new XmlDocument();
             appdoc.Load(AppConfigFile);
-            XmlElement applemap = appdoc.DocumentElement;
-            string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
-            if (!Directory.Exists(AppendAdr))
+            XmlElement appConfigRoot = appdoc.DocumentElement;
+            string LastXmlFolder = appConfigRoot.SelectSingleNode("XML_Address").InnerText;
+            if (!Directory.Exists(LastXmlFolder))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
             }
             else
             {
-                openFileDialog1.InitialDirectory = AppendAdr;
+                openFileDialog1.InitialDirectory = LastXmlFolder;
             }
 
             #endregion  
@@ -723,7 +723,7 @@ namespace LantaTo
             {
                 string property = openFileDialog1.FileName;
                 property = property.Replace(openFileDialog1.SafeFileName, "");
-                applemap.SelectSingleNode("XML_Address").InnerText = property;
+                appConfigRoot.SelectSingleNode("XML_Address").InnerText = property;
                 appdoc.Save(AppConfigFile);
             }
             #endregion
@@ -735,16 +735,16 @@ namespace LantaTo
             #region Read last cfg file address from appconfig
             XmlDocument appdoc = new XmlDocument();
             appdoc.Load(AppConfigFile);
-            XmlElement applemap = appdoc.DocumentElement;
-            string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
-            if (!Directory.Exists(AppendAdr))
+            XmlElement appConfigRoot = appdoc.DocumentElement;
+            string LastXmlFolder = appConfigRoot.SelectSingleNode("XML_Address").InnerText;
+            if (!Directory.Exists(LastXmlFolder))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
             }
             else
             {
-                openFileDialog1.InitialDirectory = AppendAdr;
+                openFileDialog1.InitialDirectory = LastXmlFolder;
             }
             #endregion 
 
@@ -762,7 +762,7 @@ namespace LantaTo
             {
                 string property = openFileDialog1.FileName;
                 property = property.Replace(openFileDialog1.SafeFileName, "");
-                applemap.SelectSingleNode("XML_Address").InnerText = property;
+                appConfigRoot.SelectSingleNode("XML_Address").InnerText = property;
                 appdoc.Save(AppConfigFile);
             }
             #endregion
@@ -774,16 +774,16 @@ namespace LantaTo
             #region Read last cfg file address from appconfig
             XmlDocument appdoc = new XmlDocument();
             appdoc.Load(AppConfigFile);
-            XmlElement applemap = appdoc.DocumentElement;
-            string AppendAdr = applemap.SelectSingleNode("XML_Address").InnerText;
-            if (!Directory.Exists(AppendAdr))
+            XmlElement appConfigRoot = appdoc.DocumentElement;
+            string LastXmlFolder = appConfigRoot.SelectSingleNode("XML_Address").InnerText;
+            if (!Directory.Exists(LastXmlFolder))
             {
                 //set default path "c://"
                 openFileDialog1.InitialDirectory = "C:\\";
             }
             else
             {
-                openFileDialog1.InitialDirectory = AppendAdr;
+                openFileDialog1.InitialDirectory = LastXmlFolder;
             }
 
             #endregion
@@ -802,7 +802,7 @@ namespace LantaTo
             {
                 string property = openFileDialog1.FileName;
                 property = property.Replace(openFileDialog1.SafeFileName, "");
-                applemap.SelectSingleNode("XML_Address").InnerText = property;
+                appConfigRoot.SelectSingleNode("XML_Address").InnerText = property;
                 appdoc.Save(AppConfigFile);
             }
             #endregion

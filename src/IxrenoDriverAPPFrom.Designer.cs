@@ -13,7 +13,7 @@ namespace LantaTo
             this.TSM_Slider = new System.Windows.Forms.ToolStripMenuItem();
             this.TSM_XML = new System.Windows.Forms.ToolStripMenuItem();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.StatuesNFCReader = new System.Windows.Forms.ToolStripStatusLabel();
+            this.StatusNFCReader = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusTAG = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusEmpty = new System.Windows.Forms.ToolStripStatusLabel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
@@ -258,7 +258,7 @@ namespace LantaTo
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.StatuesNFCReader,
+            this.StatusNFCReader,
             this.StatusTAG,
             this.StatusEmpty});
             this.statusStrip1.Location = new System.Drawing.Point(0, 758);
@@ -267,11 +267,11 @@ namespace LantaTo
             this.statusStrip1.TabIndex = 1;
             this.statusStrip1.Text = "statusStrip1";
             // 
-            // StatuesNFCReader
+            // StatusNFCReader
             // 
-            this.StatuesNFCReader.Name = "StatuesNFCReader";
-            this.StatuesNFCReader.Size = new System.Drawing.Size(160, 20);
-            this.StatuesNFCReader.Text = " | Reader status NOK |";
+            this.StatusNFCReader.Name = "StatusNFCReader";
+            this.StatusNFCReader.Size = new System.Drawing.Size(160, 20);
+            this.StatusNFCReader.Text = " | Reader status NOK |";
             // 
             // StatusTAG
             // 

@@ -30,7 +30,7 @@ namespace LantaTo
             AOCtrackBar.TickFrequency = AOCtrackBar.Maximum / 20;
 
             // Setting Parent to null removes the tab from its TabControl.
-            // MCU_NFC_ReadFeatureCapbility reattaches tabPage2 and tabPage3 when the driver
+            // MCU_NFC_ReadFeatureCapability reattaches tabPage2 and tabPage3 when the driver
             // reports those features.
             tabPage2.Parent = null;
             tabPage3.Parent = null;
@@ -263,7 +263,7 @@ namespace LantaTo
             return TargetSize;
         }
 
-        public void MCU_NFC_ReadFeatureCapbility()
+        public void MCU_NFC_ReadFeatureCapability()
         {
             uint i;
             uint AddressTmp, j;
@@ -271,11 +271,11 @@ namespace LantaTo
             bool Result;
             byte[] ReadData = new byte[32];
 
-            #region ReadCapbility
+            #region ReadCapability
             AddressTmp = 0;
             // Capabilities start at block 7. Each block's four bytes are appended to ReadData,
             // which holds at most eight blocks.
-            for (i = 7; i < (7 + SizeCalculate4Bytes((ushort)Marshal.SizeOf(stCapbilityOption))); i++)
+            for (i = 7; i < (7 + SizeCalculate4Bytes((ushort)Marshal.SizeOf(stCapabilityOption))); i++)
             {
                 Result = ReadBlock((int)i, out BlockData);
                 if (Result == false)
@@ -293,15 +293,15 @@ namespace LantaTo
                 AddressTmp = AddressTmp + 4;
                 Delay1(1);
             }
-            stCapbilityOption.ubByte1 = ReadData[0];
+            stCapabilityOption.ubByte1 = ReadData[0];
 
             // Bit 0 of the first capability byte shows tabPage2 and bit 1 shows tabPage3. The
             // other bits are ignored.
-            if ((stCapbilityOption.ubByte1 & 0x01) == 0x01)
+            if ((stCapabilityOption.ubByte1 & 0x01) == 0x01)
             {
                 tabPage2.Parent = tabControl1;
             }
-            if ((stCapbilityOption.ubByte1 & 0x02) == 0x02)
+            if ((stCapabilityOption.ubByte1 & 0x02) == 0x02)
             {
                 tabPage3.Parent = tabControl1;
             }
@@ -355,7 +355,7 @@ namespace LantaTo
             // A null reader state means no reader is configured, so no block is touched.
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
                 return;
@@ -483,7 +483,7 @@ namespace LantaTo
 
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
                 return;
@@ -645,7 +645,7 @@ namespace LantaTo
         /// Parses a hex string at two characters per byte after removing spaces, so "01 AB" gives
         /// 0x01 0xAB.
         /// </summary>
-        private static byte[] strToToHexByte(string hexString)
+        private static byte[] strToHexByte(string hexString)
         {
             hexString = hexString.Replace(" ", "");
             if ((hexString.Length % 2) != 0)
@@ -663,14 +663,14 @@ namespace LantaTo
             AboutInformation.ShowDialog(this);
         }
 
-        private bool ReadBlock(int address, out byte[] BlockVale)
+        private bool ReadBlock(int address, out byte[] BlockValue)
         {
             byte[] BlockBuffer = new byte[4];
             byte iaddress;
             int i, iAddrMode;
             long CommandValue = 0x04000001;
             long iBlockHeadOption;
-            string sBlockEndOption;
+            string sSerialNumber;
             String sCmd = "0104030220";
             string StringCommand = null;
             uint CR95HF_return = 0xFF;
@@ -680,19 +680,19 @@ namespace LantaTo
 
             // An out parameter must be assigned before any return, so the caller always receives a
             // four-byte array, even on the early failure paths.
-            BlockVale = BlockBuffer;
+            BlockValue = BlockBuffer;
             Delay1(1);
             if (ConnectionConfig.ReaderState() == "FEIG") //FEIG READER
             {
                 // iAddrMode is 1 (addressed), so each request names the tag by its UID. The same
                 // UID then finds the matching row in the result table.
-                sBlockEndOption = GetTagSerialNumber();
+                sSerialNumber = GetTagSerialNumber();
                 iBlockHeadOption = 1;
                 iAddrMode = 1; //0:none 1:ADDRESSED 2:SELECTED
                 try
                 {
                     reader.SetData("03 10 08 01 01 00 00", 0x00);
-                    reader.SetData("03 10 110 00 96 00 00", sBlockEndOption);
+                    reader.SetData("03 10 110 00 96 00 00", sSerialNumber);
                     reader.SetData("03 10 08 00 01 00 00", 0x23);
                     reader.SetData("03 10 09 04 01 00 00", iBlockHeadOption);
                     reader.SetData("03 10 08 01 01 00 03", iAddrMode);
@@ -723,7 +723,7 @@ namespace LantaTo
                         i = 0;
                         break;
                     case 1:
-                        i = reader.FindTableIndex(0, 2, 0x08000002, sBlockEndOption);
+                        i = reader.FindTableIndex(0, 2, 0x08000002, sSerialNumber);
                         break;
                     case 2:
                         i = reader.FindTableIndex(0, 2, 0x80000002, true);
@@ -769,7 +769,7 @@ namespace LantaTo
                     if (CR95HF_return == 0)
                     {
                         ShowData = Marshal.PtrToStringAnsi(Pointer_1);
-                        data = strToToHexByte(ShowData);
+                        data = strToHexByte(ShowData);
                         Array.Copy(data, 3, BlockBuffer, 0, 4);
                     }
                     else
@@ -794,7 +794,7 @@ namespace LantaTo
                 return false;
             }
 
-            // BlockVale still refers to the array assigned at entry, so clearing its four bytes
+            // BlockValue still refers to the array assigned at entry, so clearing its four bytes
             // stays in range even when the reader returned a buffer of another length.
             if (BlockBuffer.Length == 4)
             {
@@ -804,26 +804,26 @@ namespace LantaTo
                 Show_Bytes = Show_Bytes + "0x" + Convert.ToString(BlockBuffer[2], 16) + " ";
                 Show_Bytes = Show_Bytes + "0x" + Convert.ToString(BlockBuffer[3], 16);
                 UpdateLog("Read Block 0x" + address.ToString("x2") + ": " + Show_Bytes, ReadWriteStauts.None, false);
-                BlockVale = BlockBuffer;
+                BlockValue = BlockBuffer;
                 return true;
             }
             else
             {
                 UpdateLog("Read Block 0x" + address.ToString("x2") + " failed", ReadWriteStauts.Failed, false);
-                BlockVale[0] = 0x00;
-                BlockVale[1] = 0x00;
-                BlockVale[2] = 0x00;
-                BlockVale[3] = 0x00;
+                BlockValue[0] = 0x00;
+                BlockValue[1] = 0x00;
+                BlockValue[2] = 0x00;
+                BlockValue[3] = 0x00;
                 return false;
             }
         }
 
-        private bool WriteBlock(int address, byte[] BlockVales)
+        private bool WriteBlock(int address, byte[] BlockValues)
         {
-            int iNbrOfBlocks, iWriteAddr, fingerIndex, iAddrMode;
+            int iNbrOfBlocks, iWriteAddr, tableIndex, iAddrMode;
             long CommandValue = 0x04000002;
             int result = 0x00;
-            string iBlockEndOption;
+            string sSerialNumber;
             String sCmd = "0104070221";
             string StringCommand = null;
             uint CR95HF_return = 0xFF;
@@ -832,7 +832,7 @@ namespace LantaTo
             Delay1(1);
             if (ConnectionConfig.ReaderState() == "FEIG") // CONNECTION
             {
-                iBlockEndOption = GetTagSerialNumber();
+                sSerialNumber = GetTagSerialNumber();
                 iAddrMode = 1;
                 iWriteAddr = 1;
                 iNbrOfBlocks = 4;
@@ -843,10 +843,10 @@ namespace LantaTo
                     reader.SetData("03 10 09 04 01 00 00", iWriteAddr);
                     reader.SetData("03 10 09 03 01 00 00", address);
                     reader.SetData("03 10 08 01 01 00 00", iAddrMode);
-                    reader.SetData("03 10 110 00 96 00 00", iBlockEndOption);
+                    reader.SetData("03 10 110 00 96 00 00", sSerialNumber);
                     reader.SetData("03 10 09 05 01 00 00", iNbrOfBlocks);
-                    fingerIndex = reader.FindTableIndex(0, 2, 0x08000002, iBlockEndOption);
-                    Item = reader.GetTableItem(fingerIndex, 2);
+                    tableIndex = reader.FindTableIndex(0, 2, 0x08000002, sSerialNumber);
+                    Item = reader.GetTableItem(tableIndex, 2);
                     StatusTAG.Text = "Tag found | ";
                 }
                 catch (Exception)
@@ -856,12 +856,12 @@ namespace LantaTo
                     return false;
                 }                
                 Item.SetData(0x04000004, iNbrOfBlocks);
-                Item.SetData(CommandValue, address, BlockVales);
+                Item.SetData(CommandValue, address, BlockValues);
                 try
                 {
                     // The block data goes into the table row before SendProtocol runs, so the
                     // write command carries it.
-                    result = reader.SetTableItem(fingerIndex, Item);
+                    result = reader.SetTableItem(tableIndex, Item);
                     StatusTAG.Text = "Tag found | ";
                 }
                 catch (Exception)
@@ -902,7 +902,7 @@ namespace LantaTo
                     // The command is the prefix, then the block number, then the four data bytes,
                     // each as two hex digits. Block 0x10 holding 01 5E 00 00 becomes the prefix
                     // plus "10015E0000".
-                    StringCommand = sCmd + address.ToString("x2") + BlockVales[0].ToString("x2") + BlockVales[1].ToString("x2") + BlockVales[2].ToString("x2") + BlockVales[3].ToString("x2");
+                    StringCommand = sCmd + address.ToString("x2") + BlockValues[0].ToString("x2") + BlockValues[1].ToString("x2") + BlockValues[2].ToString("x2") + BlockValues[3].ToString("x2");
                     CR95HF_return = (uint)CR95HF_Method.CR95HFDll_STCmd(StringCommand, Pointer_1);
                     if (CR95HF_return != 0)
                     {
@@ -927,12 +927,12 @@ namespace LantaTo
             }
             // This is reached only when the send succeeded. The line is logged with no status and
             // no sound.
-            string myVlaue;
-            myVlaue = "0x" + Convert.ToString(BlockVales[0], 16) + " ";
-            myVlaue = myVlaue + "0x" + Convert.ToString(BlockVales[1], 16) + " ";
-            myVlaue = myVlaue + "0x" + Convert.ToString(BlockVales[2], 16) + " ";
-            myVlaue = myVlaue + "0x" + Convert.ToString(BlockVales[3], 16);
-            UpdateLog("Write Block 0x" + address.ToString("x2") + ": " + myVlaue, ReadWriteStauts.None, false);
+            string myValue;
+            myValue = "0x" + Convert.ToString(BlockValues[0], 16) + " ";
+            myValue = myValue + "0x" + Convert.ToString(BlockValues[1], 16) + " ";
+            myValue = myValue + "0x" + Convert.ToString(BlockValues[2], 16) + " ";
+            myValue = myValue + "0x" + Convert.ToString(BlockValues[3], 16);
+            UpdateLog("Write Block 0x" + address.ToString("x2") + ": " + myValue, ReadWriteStauts.None, false);
             return true;
         }
         /// <summary>

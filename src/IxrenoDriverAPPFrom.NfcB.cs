@@ -16,14 +16,14 @@ namespace LantaTo
         private void NFC_PWM_scan_button_Click(object sender, EventArgs e)
         {
             bool flag = false;
-            byte[] read_SubTypeString = new byte[4];
-            uint Read_SubTypeString;
+            byte[] blockData = new byte[4];
+            uint subType;
             UInt32 min = 0;
             UInt32 max = 0;
             //check reader 
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect NFC Reader first");
                 NFC_PWM_Scanned = false;
@@ -31,7 +31,7 @@ namespace LantaTo
             }
             else
             {
-                StatuesNFCReader.Text = " | Reader status OK |";
+                StatusNFCReader.Text = " | Reader status OK |";
             }
             Delay1(1);
             // A user click is routed through Empty_scan_BT_Click to detect the driver family. That
@@ -62,17 +62,17 @@ namespace LantaTo
                     return;
                 }
             }
-            flag = ReadBlock(8, out read_SubTypeString);
-            Read_SubTypeString = read_SubTypeString[0];
+            flag = ReadBlock(8, out blockData);
+            subType = blockData[0];
             if (flag)
             {
                 // Block 8 byte 0 is the subtype. Its decimal text is what the XML Driver_sub_type
                 // must match.
-                if (DriverClass.NFCPWMDrivers.Keys.Contains(Read_SubTypeString))
+                if (DriverClass.NFCPWMDrivers.Keys.Contains(subType))
                 {
-                    NFC_PWM_DriverName_TB.Text = DriverClass.NFCPWMDrivers[Read_SubTypeString];
+                    NFC_PWM_DriverName_TB.Text = DriverClass.NFCPWMDrivers[subType];
                     NFC_PWM_DeviceType_TB.Text = "NFC-B";
-                    NFC_PWM_DriverSubtype_TB.Text = Read_SubTypeString.ToString();
+                    NFC_PWM_DriverSubtype_TB.Text = subType.ToString();
                 }
                 else
                 {
@@ -81,26 +81,26 @@ namespace LantaTo
                     NFC_PWM_DriverSubtype_TB.Text = " ";
                 }
             }
-            flag = ReadBlock(6, out read_SubTypeString);// EEPROM and hardware version
+            flag = ReadBlock(6, out blockData);// EEPROM and hardware version
             if (flag)
             {
                 // Block 6 holds the EEPROM version in bytes 3 and 2 and the hardware version in
                 // bytes 1 and 0, each shown as major.minor.
-                EEPROM_Version_TB.Text = read_SubTypeString[3].ToString() + " . " + read_SubTypeString[2].ToString();
-                HWVersion_TB.Text = read_SubTypeString[1].ToString() + " . " + read_SubTypeString[0].ToString();
+                EEPROM_Version_TB.Text = blockData[3].ToString() + " . " + blockData[2].ToString();
+                HWVersion_TB.Text = blockData[1].ToString() + " . " + blockData[0].ToString();
             }
-            flag = ReadBlock(7, out read_SubTypeString);
+            flag = ReadBlock(7, out blockData);
             byte[] tempBytesMinMax = new byte[2];
             if (flag)
             {
-                tempBytesMinMax[0] = read_SubTypeString[0];
-                tempBytesMinMax[1] = read_SubTypeString[1];
+                tempBytesMinMax[0] = blockData[0];
+                tempBytesMinMax[1] = blockData[1];
                 // Block 7 holds the minimum in bytes 0 and 1 and the maximum in bytes 2 and 3,
                 // each low byte first.
                 min = BitConverter.ToUInt16(tempBytesMinMax, 0);
 
-                tempBytesMinMax[0] = read_SubTypeString[2];
-                tempBytesMinMax[1] = read_SubTypeString[3];
+                tempBytesMinMax[0] = blockData[2];
+                tempBytesMinMax[1] = blockData[3];
                 max = BitConverter.ToUInt16(tempBytesMinMax, 0);
             }
             else
@@ -171,7 +171,7 @@ namespace LantaTo
             //check reader 
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
                 return;
@@ -200,29 +200,29 @@ namespace LantaTo
         private void NFC_PWM_ReadAOCValue()
         {
             bool flag = false;
-            byte[] read_SubTypeString = new byte[4];
+            byte[] blockData = new byte[4];
             byte[] tempBytes = new byte[2];
             double tempDouble;
             int tempInt = 0;
-            flag = ReadBlock(0, out read_SubTypeString);
+            flag = ReadBlock(0, out blockData);
             if (!flag)
             {
                 UpdateLog("Read AOC failed !", ReadWriteStauts.Failed, true);
                 NFC_PWM_AOC.BackColor = Color.Red;
                 return;
             }
-            tempBytes[1] = read_SubTypeString[3];
-            tempBytes[0] = read_SubTypeString[2];
+            tempBytes[1] = blockData[3];
+            tempBytes[0] = blockData[2];
             // Block 0 bytes 2 and 3 hold the AOC count, low byte first. Bytes 0 and 1 are ignored.
             tempDouble = BitConverter.ToUInt16(tempBytes, 0);
-            flag = ReadBlock(8, out read_SubTypeString);
+            flag = ReadBlock(8, out blockData);
             if (!flag)
             {
                 UpdateLog("Read AOC failed !", ReadWriteStauts.Failed, true);
                 NFC_PWM_AOC.BackColor = Color.Red;
                 return;
             }
-            ReadsubTypeString = read_SubTypeString[0].ToString();
+            ReadsubTypeString = blockData[0].ToString();
             if (ReadsubTypeString == 1.ToString())
             {
                 // The segment limits here are raw counts, so they do not move with the slider
@@ -342,12 +342,12 @@ namespace LantaTo
         {
             bool flag = false;
             double temp = 0;
-            byte[] read_SubTypeString = new byte[4];
+            byte[] blockData = new byte[4];
 
             // Check reader.
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
                 return;
@@ -361,14 +361,14 @@ namespace LantaTo
             }
 
             // Get driver from eeprom. Without it no calibration can be chosen, so the write fails.
-            flag = ReadBlock(8, out read_SubTypeString);
+            flag = ReadBlock(8, out blockData);
             if (!flag)
             {
                 NFC_PWM_AOC.BackColor = Color.Red;
                 UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
                 return;
             }
-            ReadsubTypeString = read_SubTypeString[0].ToString();
+            ReadsubTypeString = blockData[0].ToString();
 
             // Read whether it is set from slider or from xml?
             if (!TSM_Slider.Checked)
@@ -383,9 +383,9 @@ namespace LantaTo
                         return;
                     }
 
-                    string hexString = TB_NFC_PWM_XML.Text;
+                    string path = TB_NFC_PWM_XML.Text;
                     XmlDocument doc = new XmlDocument();
-                    doc.Load(hexString);
+                    doc.Load(path);
                     XmlElement root = doc.DocumentElement;
 
                     //check driver type
@@ -602,18 +602,18 @@ namespace LantaTo
             byte[] write_AOC = { 0xff, 0xff, 0x84, 0x05 };
             byte[] tempBytes;
             double tempDouble = 0.0;
-            byte[] tempBytesMinMAX = new byte[4];
+            byte[] read_SubType = new byte[4];
 
             // The subtype is read again from block 8 so the readback conversion matches the tag
             // that was actually written.
-            flag = ReadBlock(8, out tempBytesMinMAX); // Read this value again, may be slow, but it can make sure the value is sure.
+            flag = ReadBlock(8, out read_SubType); // Read this value again, may be slow, but it can make sure the value is sure.
             if (!flag)
             {
                 NFC_PWM_AOC.BackColor = Color.Red;
                 UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
                 return;
             }
-            ReadsubTypeString = tempBytesMinMAX[0].ToString();
+            ReadsubTypeString = read_SubType[0].ToString();
 
             tempDouble = Double.Parse(NFC_PWM_XML_AOC);
             // Only the low two bytes of the rounded int are kept. A count below 0 or above 65535
@@ -751,23 +751,23 @@ namespace LantaTo
         private void NFC_PWM_WriteFrequency()
         {
             bool flag = false;
-            byte[] write_AOC = { 0xff, 0xff, 0x00, 0x00 };
+            byte[] write_Frequency = { 0xff, 0xff, 0x00, 0x00 };
             byte[] tempBytes;
 
             // Write Frequency.
             tempBytes = BitConverter.GetBytes(13560);
-            write_AOC[2] = tempBytes[0];
-            write_AOC[3] = tempBytes[1];
+            write_Frequency[2] = tempBytes[0];
+            write_Frequency[3] = tempBytes[1];
             // The result of the write is discarded. Only the readback comparison below decides
             // success.
-            flag = WriteBlock(11, write_AOC);
+            flag = WriteBlock(11, write_Frequency);
 
             // Double check the writtten.
-            byte[] read_AOC = new byte[4];
-            flag = ReadBlock(11, out read_AOC);
+            byte[] read_Frequency = new byte[4];
+            flag = ReadBlock(11, out read_Frequency);
             if (flag)
             {
-                if ((write_AOC[2] == read_AOC[2]) && (write_AOC[3] == read_AOC[3]))
+                if ((write_Frequency[2] == read_Frequency[2]) && (write_Frequency[3] == read_Frequency[3]))
                 {
                     UpdateLog("Write frequency success !", ReadWriteStauts.Success, false);
                     return;
@@ -1002,7 +1002,7 @@ namespace LantaTo
             // Check reader.
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
                 return;
@@ -1011,15 +1011,15 @@ namespace LantaTo
             GetDriverState = false;
 
             bool flag = false;
-            byte[] read_SubTypeString = new byte[4];
+            byte[] blockData = new byte[4];
             byte[] NFCPWM_Head = { (byte)'D', (byte)'W', (byte)'P', (byte)'N' };
             byte[] NFCMCU_WD_Head = { (byte)'D', (byte)'N', (byte)'C', (byte)'M' };
             byte[] DALINFC_Head = { (byte)'D', (byte)'N', (byte)'L', (byte)'D' };
 
             // The NFC-B header is checked first, in block 4. Only if it is absent is block 124
             // read and compared against the other two headers.
-            flag = ReadBlock(4, out read_SubTypeString);
-            if (flag && NFCPWM_Head.SequenceEqual(read_SubTypeString))
+            flag = ReadBlock(4, out blockData);
+            if (flag && NFCPWM_Head.SequenceEqual(blockData))
             { // Check head.
                 InterfaceSelectionDT = "NFC-B";
                 GetDriverState = true;
@@ -1029,14 +1029,14 @@ namespace LantaTo
             }
             if (!GetDriverState)
             {
-                flag = ReadBlock(124, out read_SubTypeString);
-                if (flag && NFCMCU_WD_Head.SequenceEqual(read_SubTypeString)) // Check head.
+                flag = ReadBlock(124, out blockData);
+                if (flag && NFCMCU_WD_Head.SequenceEqual(blockData)) // Check head.
                 {
                     InterfaceSelectionDT = "NFC-A";
                     GetDriverState = true;
                     MCU_NFC_Scan_BT_Click(null, null);
                 }
-                if (flag && DALINFC_Head.SequenceEqual(read_SubTypeString)) // Check head.
+                if (flag && DALINFC_Head.SequenceEqual(blockData)) // Check head.
                 {
                     InterfaceSelectionDT = "DALI-NFC";
                     GetDriverState = true;
@@ -1069,14 +1069,14 @@ namespace LantaTo
             //check reader 
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect NFC Reader first");
                 return;
             }
             else
             {
-                StatuesNFCReader.Text = " | Reader status OK |";
+                StatusNFCReader.Text = " | Reader status OK |";
             }
             Delay1(1);
             if (sender != null)// 对DT模式进行识别
@@ -1109,8 +1109,8 @@ namespace LantaTo
             }
             // Device info, feature capability and DC start address are read in this order before
             // stDCDevice is inspected below.
-            DALI_ReadDeivceInfo();
-            DALI_NFC_ReadFeatureCapbility();
+            DALI_ReadDeviceInfo();
+            DALI_NFC_ReadFeatureCapability();
             DALI_ReadDCStartAddress();
 
             // Type 2 is DALI-NFC. Any other type shows its number and clears the name.

@@ -30,7 +30,7 @@ namespace LantaTo
         string MCU_NFC_XML_ZTV = "";
         string DALI_NFC_XML_AOC = "";
 
-        private bool GetDriverState;                        // (Get!) Drier protocol Status Query command
+        private bool GetDriverState;                        // a driver family header was found on the tag
         private bool AOCRepeatReadWrite = false;            // Timer update
         private bool ZTVRepeatReadWrite = false;            // Timer update
         private bool DALI_AOCRepeatReadWrite = false;        // Timer update
@@ -49,13 +49,13 @@ namespace LantaTo
 
         private TS_DC_PRODUCT_IDENTIFICATION stDCDevice = new TS_DC_PRODUCT_IDENTIFICATION();
         private TS_DC_PRODUCT_PROPERTIES stAOCNorm = new TS_DC_PRODUCT_PROPERTIES();
-        private TS_DC_CAPABILITIES_OPTIONS stCapbilityOption = new TS_DC_CAPABILITIES_OPTIONS();
+        private TS_DC_CAPABILITIES_OPTIONS stCapabilityOption = new TS_DC_CAPABILITIES_OPTIONS();
         private TS_DC_ADDRESS_TABLE stAddressTable = new TS_DC_ADDRESS_TABLE();
 
         /// <summary>
         /// Static, so every form instance shares one protocol selection.
         /// </summary>
-        static public string InterfaceSelectionDT          // Protocol slecltion
+        static public string InterfaceSelectionDT          // driver type selection
         {
             get { return _InterfaceSelectionDT; }
             set
@@ -139,7 +139,7 @@ namespace LantaTo
         private TextBox PruType;
         private TextBox PruName;
         private StatusStrip statusStrip1;
-        private ToolStripStatusLabel StatuesNFCReader;
+        private ToolStripStatusLabel StatusNFCReader;
         private Panel MCU_NFC_right_panel;
         private Panel MCU_NFC_left_panel;
         private Panel NFC_PWM_right_panel;
@@ -318,7 +318,7 @@ namespace LantaTo
             switch (e.KeyChar)
             {
                 case '\r':
-                    // Bounds come from label25/label26, set by ReadDeivceInfo. Clamping must
+                    // Bounds come from label25/label26, set by ReadDeviceInfo. Clamping must
                     // happen before TrackBar.Value is set, because a value outside
                     // Minimum..Maximum throws. Example: min 100, max 700, typed 900 gives 700, and
                     // an empty box gives 100.
@@ -361,7 +361,7 @@ namespace LantaTo
             byte[] byData = new byte[4];
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
                 return;
@@ -394,8 +394,8 @@ namespace LantaTo
                         UpdateLog("Driver type not match!", ReadWriteStauts.Failed, false);
                         return;
                     }
-                    string TempPSNNumber = root.SelectSingleNode("Driver_sub_type").InnerText;
-                    // Block 2 fills ReadID[4..7] in ReadDeivceInfo, so byData[0] is the device sub
+                    string TempDriverSubType = root.SelectSingleNode("Driver_sub_type").InnerText;
+                    // Block 2 fills ReadID[4..7] in ReadDeviceInfo, so byData[0] is the device sub
                     // type. It is compared as decimal text: sub type 12 matches "12" but not
                     // "0x0C" or "012".
                     bIsok = ReadBlock(2, out byData);
@@ -406,7 +406,7 @@ namespace LantaTo
                         UpdateLog("Write AOC failed !", ReadWriteStauts.Failed, true);
                         return;
                     }
-                    if (!TempPSNNumber.Equals(byData[0].ToString()))
+                    if (!TempDriverSubType.Equals(byData[0].ToString()))
                     {
                         UpdateLog("Driver sub type not match!", ReadWriteStauts.Failed, false);
                         return;
@@ -414,7 +414,7 @@ namespace LantaTo
                     XmlNode XML_TS_AOC = root.SelectSingleNode("AOC_value");
                     MCU_NFC_XML_AOC = XML_TS_AOC.SelectSingleNode("AOC").InnerText;
                     // The accepted range is inclusive and comes from label25/label26, which
-                    // ReadDeivceInfo fills with the unit's nominal current limits. Read the device
+                    // ReadDeviceInfo fills with the unit's nominal current limits. Read the device
                     // first, or int.Parse runs on whatever those labels hold.
                     int XMLDesireAOC = int.Parse(MCU_NFC_XML_AOC);
                     int ValideMinAOC = int.Parse(label25.Text);
@@ -462,7 +462,7 @@ namespace LantaTo
             byte[] byData = new byte[4];
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect USB Reader");
                 return;
@@ -488,7 +488,7 @@ namespace LantaTo
                         UpdateLog("Driver type not match!", ReadWriteStauts.Failed, false);
                         return;
                     }
-                    string TempPSNNumber = root.SelectSingleNode("Driver_sub_type").InnerText;
+                    string TempDriverSubType = root.SelectSingleNode("Driver_sub_type").InnerText;
                     bIsok = ReadBlock(2, out byData);
                     if (!bIsok)
                     {
@@ -496,13 +496,13 @@ namespace LantaTo
                         UpdateLog("Write ZTV failed !", ReadWriteStauts.Failed, true);
                         return;
                     }
-                    if (!TempPSNNumber.Equals(byData[0].ToString()))
+                    if (!TempDriverSubType.Equals(byData[0].ToString()))
                     {
                         UpdateLog("Driver sub type not match!", ReadWriteStauts.Failed, false);
                         return;
                     }
-                    XmlNode XML_TS_AOC = root.SelectSingleNode("ZTV_value");
-                    MCU_NFC_XML_ZTV = XML_TS_AOC.SelectSingleNode("ZTV").InnerText;
+                    XmlNode XML_TS_ZTV = root.SelectSingleNode("ZTV_value");
+                    MCU_NFC_XML_ZTV = XML_TS_ZTV.SelectSingleNode("ZTV").InnerText;
                     int XMLDesireZTV = int.Parse(MCU_NFC_XML_ZTV);
                     // Inclusive 0..100 range for the XML value.
                     if (XMLDesireZTV < 0 || XMLDesireZTV > 100)
@@ -588,7 +588,7 @@ namespace LantaTo
         /// block. A failed block logs and returns, leaving the structures and display holding their
         /// previous values.
         /// </summary>
-        private void ReadDeivceInfo()
+        private void ReadDeviceInfo()
         {
             bool bIsok = false;            
             uint i, j, Index = 0; 
@@ -680,12 +680,12 @@ namespace LantaTo
             bool bIsOK = false;
             if (ConnectionConfig.ReaderState() == null)
             {
-                StatuesNFCReader.Text = " | Reader status NOK |";
+                StatusNFCReader.Text = " | Reader status NOK |";
                 StatusTAG.Text = "Tag not found | ";
                 MessageBox.Show("Please connect NFC Reader first");
                 return;
             }
-            StatuesNFCReader.Text = " | Reader status OK |";
+            StatusNFCReader.Text = " | Reader status OK |";
             Delay1(1);
             if (sender != null)
             {
@@ -712,12 +712,12 @@ namespace LantaTo
                     MessageBox.Show("Please connect NFC reader first!");
                     return;
                 }
-                ReadDeivceInfo();
-                MCU_NFC_ReadFeatureCapbility();
+                ReadDeviceInfo();
+                MCU_NFC_ReadFeatureCapability();
                 ReadDCStartAddress();
                
                 // Type 1 is shown as NFC-A and named from NFCDrivers by sub type. This overwrites
-                // the numeric DeviceType text written by ReadDeivceInfo.
+                // the numeric DeviceType text written by ReadDeviceInfo.
                 if (stDCDevice.ubDeviceType == 1)
                 {
                     if(DriverClass.NFCDrivers.Keys.Contains(stDCDevice.ubDeviceSubType))

@@ -24,7 +24,7 @@ namespace LantaTo.Tests
                         app.Get<MenuStrip>("menuStrip1").Items.Cast<ToolStripItem>().Select(i => i.Text));
                     Assert.True(app.Shows("Empty_left_pannel", "Empty_right_pannel"));
                     Assert.Equal(3, app.Get<ListView>("listViewLog").Columns.Count);
-                    Assert.Equal(" | Reader status NOK |", app.Get<ToolStripItem>("StatuesNFCReader").Text);
+                    Assert.Equal(" | Reader status NOK |", app.Get<ToolStripItem>("StatusNFCReader").Text);
                 }
             });
         }
@@ -66,7 +66,7 @@ namespace LantaTo.Tests
                     app.Click("Empty_scan_BT");
                     Assert.Equal(family, IxrenoDriverAPPFrom.InterfaceSelectionDT);
                     Assert.True(app.Shows(panel + "_left_panel", panel + "_right_panel"));
-                    Assert.Equal(" | Reader status OK |", app.Get<ToolStripItem>("StatuesNFCReader").Text);
+                    Assert.Equal(" | Reader status OK |", app.Get<ToolStripItem>("StatusNFCReader").Text);
                     Assert.Equal("Tag found | ", app.Get<ToolStripItem>("StatusTAG").Text);
                 }
             });

@@ -124,7 +124,7 @@ namespace LantaTo.Tests
                 {
                     string before = File.ReadAllText(app.TagPath);
                     app.Answering(() => app.Click("Empty_scan_BT"));                // no reader connected
-                    Assert.Equal(" | Reader status NOK |", app.Get<ToolStripItem>("StatuesNFCReader").Text);
+                    Assert.Equal(" | Reader status NOK |", app.Get<ToolStripItem>("StatusNFCReader").Text);
                     app.Connect(ST);
                     app.Answering(() => app.Click("NFC_PWM_ReadAOC_BT"));           // NFC-B read before a scan
                     app.Click("NFC_PWM_scan_button");
