@@ -154,12 +154,12 @@ namespace LantaTo
                 DALI_NFC_MIN_VOT_TB.Text = stAOCNorm.usMaximumLedVoltage.ToString();
                 //Of AOCtrackbar
                 DALI_AOC_Tracker.Maximum = stAOCNorm.usMaximumNominalCurrent;
-                // label52 and label53 mirror the slider's maximum and minimum. They are parsed
-                // later as the allowed range for XML values and typed entries, so they must change
-                // together with the slider.
-                label52.Text = stAOCNorm.usMaximumNominalCurrent.ToString();
+                // DALI_AOC_Max_label and DALI_AOC_Min_label mirror the slider's maximum and
+                // minimum. They are parsed later as the allowed range for XML values and typed
+                // entries, so they must change together with the slider.
+                DALI_AOC_Max_label.Text = stAOCNorm.usMaximumNominalCurrent.ToString();
                 DALI_AOC_Tracker.Minimum = stAOCNorm.usMinimumNominalCurrent;
-                label53.Text = stAOCNorm.usMinimumNominalCurrent.ToString();
+                DALI_AOC_Min_label.Text = stAOCNorm.usMinimumNominalCurrent.ToString();
                 DALI_AOC_value.Text = stAOCNorm.usMinimumNominalCurrent.ToString();
                 // One tick per twentieth of the maximum, by integer division; e.g. 1050 gives 52.
                 DALI_AOC_Tracker.TickFrequency = DALI_AOC_Tracker.Maximum / 20;
@@ -255,8 +255,8 @@ namespace LantaTo
 
                         int AOCvalue = int.Parse(DALI_NFC_XML_AOC);
                         // The range comes from the labels set by the last device read.
-                        int min = int.Parse(label53.Text);
-                        int max = int.Parse(label52.Text);
+                        int min = int.Parse(DALI_AOC_Min_label.Text);
+                        int max = int.Parse(DALI_AOC_Max_label.Text);
 
                         if (AOCvalue < min || AOCvalue > max)
                         {
@@ -453,8 +453,8 @@ namespace LantaTo
             // Clamping to the label range keeps the TrackBar assignment within the bounds set
             // alongside these labels. An empty box takes the minimum.
             dali_aoc_value = (int)StrTofloat(DALI_AOC_value.Text);
-            dali_aoc_min = int.Parse(label53.Text);
-            dali_aoc_max = int.Parse(label52.Text);
+            dali_aoc_min = int.Parse(DALI_AOC_Min_label.Text);
+            dali_aoc_max = int.Parse(DALI_AOC_Max_label.Text);
             if (dali_aoc_value < dali_aoc_min)
             {
                 dali_aoc_value = dali_aoc_min;
@@ -557,10 +557,10 @@ namespace LantaTo
             label76.Visible = false;
             TB_NFC_PWM_XML.Visible = false;
 
-            label25.Visible = true;            
+            AOC_Min_label.Visible = true;            
             label14.Visible = true;
             AOCtrackBar.Visible = true;
-            label26.Visible = true;
+            AOC_Max_label.Visible = true;
             label27.Visible = true;
             label55.Text = "";
             label31.Visible = false;
@@ -573,10 +573,10 @@ namespace LantaTo
             label48.Visible = false;
             TB_NFCA_ZTV_XML.Visible = false;
 
-            label53.Visible = true;
+            DALI_AOC_Min_label.Visible = true;
             label50.Visible = true;
             DALI_AOC_Tracker.Visible = true;
-            label52.Visible = true;
+            DALI_AOC_Max_label.Visible = true;
             label49.Visible = true;
             label59.Text = "";
             label77.Visible = false;
@@ -598,10 +598,10 @@ namespace LantaTo
             label76.Visible = true;
             TB_NFC_PWM_XML.Visible = true;
 
-            label25.Visible = false;
+            AOC_Min_label.Visible = false;
             label14.Visible = false;
             AOCtrackBar.Visible = false;
-            label26.Visible = false;
+            AOC_Max_label.Visible = false;
             label27.Visible = false;
             label55.Text = "Read result";
             label31.Visible = true;
@@ -614,10 +614,10 @@ namespace LantaTo
             label48.Visible = true;
             TB_NFCA_ZTV_XML.Visible = true;
 
-            label53.Visible = false;
+            DALI_AOC_Min_label.Visible = false;
             label50.Visible = false;
             DALI_AOC_Tracker.Visible = false;
-            label52.Visible = false;
+            DALI_AOC_Max_label.Visible = false;
             label49.Visible = false;
             label59.Text = "Read result";
             label77.Visible = true;

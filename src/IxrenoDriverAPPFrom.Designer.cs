@@ -57,10 +57,10 @@ namespace LantaTo
             this.label15 = new System.Windows.Forms.Label();
             this.AOC_value = new System.Windows.Forms.TextBox();
             this.label19 = new System.Windows.Forms.Label();
-            this.label25 = new System.Windows.Forms.Label();
+            this.AOC_Min_label = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
             this.AOCtrackBar = new System.Windows.Forms.TrackBar();
-            this.label26 = new System.Windows.Forms.Label();
+            this.AOC_Max_label = new System.Windows.Forms.Label();
             this.label27 = new System.Windows.Forms.Label();
             this.label31 = new System.Windows.Forms.Label();
             this.TB_NFCA_AOC_XML = new System.Windows.Forms.TextBox();
@@ -150,10 +150,10 @@ namespace LantaTo
             this.label51 = new System.Windows.Forms.Label();
             this.DALI_AOC_value = new System.Windows.Forms.TextBox();
             this.label54 = new System.Windows.Forms.Label();
-            this.label53 = new System.Windows.Forms.Label();
+            this.DALI_AOC_Min_label = new System.Windows.Forms.Label();
             this.label50 = new System.Windows.Forms.Label();
             this.DALI_AOC_Tracker = new System.Windows.Forms.TrackBar();
-            this.label52 = new System.Windows.Forms.Label();
+            this.DALI_AOC_Max_label = new System.Windows.Forms.Label();
             this.label49 = new System.Windows.Forms.Label();
             this.label77 = new System.Windows.Forms.Label();
             this.TB_DALI_XML = new System.Windows.Forms.TextBox();
@@ -604,10 +604,10 @@ namespace LantaTo
             this.tabPage2.Controls.Add(this.label15);
             this.tabPage2.Controls.Add(this.AOC_value);
             this.tabPage2.Controls.Add(this.label19);
-            this.tabPage2.Controls.Add(this.label25);
+            this.tabPage2.Controls.Add(this.AOC_Min_label);
             this.tabPage2.Controls.Add(this.label14);
             this.tabPage2.Controls.Add(this.AOCtrackBar);
-            this.tabPage2.Controls.Add(this.label26);
+            this.tabPage2.Controls.Add(this.AOC_Max_label);
             this.tabPage2.Controls.Add(this.label27);
             this.tabPage2.Controls.Add(this.label31);
             this.tabPage2.Controls.Add(this.TB_NFCA_AOC_XML);
@@ -665,14 +665,14 @@ namespace LantaTo
             this.label19.TabIndex = 4;
             this.label19.Text = "mA";
             // 
-            // label25
+            // AOC_Min_label
             // 
-            this.label25.Location = new System.Drawing.Point(12, 122);
-            this.label25.Name = "label25";
-            this.label25.Size = new System.Drawing.Size(50, 20);
-            this.label25.TabIndex = 5;
-            this.label25.Text = "0";
-            this.label25.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.AOC_Min_label.Location = new System.Drawing.Point(12, 122);
+            this.AOC_Min_label.Name = "AOC_Min_label";
+            this.AOC_Min_label.Size = new System.Drawing.Size(50, 20);
+            this.AOC_Min_label.TabIndex = 5;
+            this.AOC_Min_label.Text = "0";
+            this.AOC_Min_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // label14
             // 
@@ -692,14 +692,14 @@ namespace LantaTo
             this.AOCtrackBar.TickFrequency = 50;
             this.AOCtrackBar.Scroll += new System.EventHandler(this.AOCtrackBar_Scroll);
             // 
-            // label26
+            // AOC_Max_label
             // 
-            this.label26.Location = new System.Drawing.Point(444, 122);
-            this.label26.Name = "label26";
-            this.label26.Size = new System.Drawing.Size(50, 20);
-            this.label26.TabIndex = 8;
-            this.label26.Text = "1000";
-            this.label26.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.AOC_Max_label.Location = new System.Drawing.Point(444, 122);
+            this.AOC_Max_label.Name = "AOC_Max_label";
+            this.AOC_Max_label.Size = new System.Drawing.Size(50, 20);
+            this.AOC_Max_label.TabIndex = 8;
+            this.AOC_Max_label.Text = "1000";
+            this.AOC_Max_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // label27
             // 
@@ -1479,10 +1479,10 @@ namespace LantaTo
             this.tabPage4.Controls.Add(this.label51);
             this.tabPage4.Controls.Add(this.DALI_AOC_value);
             this.tabPage4.Controls.Add(this.label54);
-            this.tabPage4.Controls.Add(this.label53);
+            this.tabPage4.Controls.Add(this.DALI_AOC_Min_label);
             this.tabPage4.Controls.Add(this.label50);
             this.tabPage4.Controls.Add(this.DALI_AOC_Tracker);
-            this.tabPage4.Controls.Add(this.label52);
+            this.tabPage4.Controls.Add(this.DALI_AOC_Max_label);
             this.tabPage4.Controls.Add(this.label49);
             this.tabPage4.Controls.Add(this.label77);
             this.tabPage4.Controls.Add(this.TB_DALI_XML);
@@ -1531,14 +1531,14 @@ namespace LantaTo
             this.label54.TabIndex = 3;
             this.label54.Text = "mA";
             // 
-            // label53
+            // DALI_AOC_Min_label
             // 
-            this.label53.Location = new System.Drawing.Point(12, 122);
-            this.label53.Name = "label53";
-            this.label53.Size = new System.Drawing.Size(50, 20);
-            this.label53.TabIndex = 4;
-            this.label53.Text = "0";
-            this.label53.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.DALI_AOC_Min_label.Location = new System.Drawing.Point(12, 122);
+            this.DALI_AOC_Min_label.Name = "DALI_AOC_Min_label";
+            this.DALI_AOC_Min_label.Size = new System.Drawing.Size(50, 20);
+            this.DALI_AOC_Min_label.TabIndex = 4;
+            this.DALI_AOC_Min_label.Text = "0";
+            this.DALI_AOC_Min_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // label50
             // 
@@ -1558,14 +1558,14 @@ namespace LantaTo
             this.DALI_AOC_Tracker.TickFrequency = 50;
             this.DALI_AOC_Tracker.Scroll += new System.EventHandler(this.DALI_AOC_Tracker_Scroll);
             // 
-            // label52
+            // DALI_AOC_Max_label
             // 
-            this.label52.Location = new System.Drawing.Point(444, 122);
-            this.label52.Name = "label52";
-            this.label52.Size = new System.Drawing.Size(50, 20);
-            this.label52.TabIndex = 7;
-            this.label52.Text = "1000";
-            this.label52.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.DALI_AOC_Max_label.Location = new System.Drawing.Point(444, 122);
+            this.DALI_AOC_Max_label.Name = "DALI_AOC_Max_label";
+            this.DALI_AOC_Max_label.Size = new System.Drawing.Size(50, 20);
+            this.DALI_AOC_Max_label.TabIndex = 7;
+            this.DALI_AOC_Max_label.Text = "1000";
+            this.DALI_AOC_Max_label.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // label49
             // 

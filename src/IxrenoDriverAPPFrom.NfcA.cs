@@ -24,8 +24,8 @@ namespace LantaTo
 
             // The trackbar limits are parsed from the label texts, so those labels must hold
             // numbers when the form loads.
-            AOCtrackBar.Maximum = (int)StrTofloat(label26.Text);
-            AOCtrackBar.Minimum = (int)StrTofloat(label25.Text);
+            AOCtrackBar.Maximum = (int)StrTofloat(AOC_Max_label.Text);
+            AOCtrackBar.Minimum = (int)StrTofloat(AOC_Min_label.Text);
             //调整AOCtrackBar刻度
             AOCtrackBar.TickFrequency = AOCtrackBar.Maximum / 20;
 
@@ -75,10 +75,10 @@ namespace LantaTo
                 label76.Visible = false;
                 TB_NFC_PWM_XML.Visible = false;
 
-                label25.Visible = true;
+                AOC_Min_label.Visible = true;
                 label14.Visible = true;
                 AOCtrackBar.Visible = true;
-                label26.Visible = true;
+                AOC_Max_label.Visible = true;
                 label27.Visible = true;
                 label55.Text = "";
                 label31.Visible = false;
@@ -91,10 +91,10 @@ namespace LantaTo
                 label48.Visible = false;
                 TB_NFCA_ZTV_XML.Visible = false;
 
-                label53.Visible = true;
+                DALI_AOC_Min_label.Visible = true;
                 label50.Visible = true;
                 DALI_AOC_Tracker.Visible = true;
-                label52.Visible = true;
+                DALI_AOC_Max_label.Visible = true;
                 label49.Visible = true;
                 label59.Text = "";
                 label77.Visible = false;
@@ -113,10 +113,10 @@ namespace LantaTo
                 label76.Visible = true;
                 TB_NFC_PWM_XML.Visible = true;
 
-                label25.Visible = false;
+                AOC_Min_label.Visible = false;
                 label14.Visible = false;
                 AOCtrackBar.Visible = false;
-                label26.Visible = false;
+                AOC_Max_label.Visible = false;
                 label27.Visible = false;
                 label55.Text = "Read result";
                 label31.Visible = true;
@@ -129,10 +129,10 @@ namespace LantaTo
                 label48.Visible = true;
                 TB_NFCA_ZTV_XML.Visible = true;
 
-                label53.Visible = false;
+                DALI_AOC_Min_label.Visible = false;
                 label50.Visible = false;
                 DALI_AOC_Tracker.Visible = false;
-                label52.Visible = false;
+                DALI_AOC_Max_label.Visible = false;
                 label49.Visible = false;
                 label59.Text = "Read result";
                 label77.Visible = true;

@@ -120,8 +120,8 @@ namespace LantaTo
         private ColumnHeader columnHeader5;
         private ColumnHeader columnHeader8;
         private ColumnHeader columnHeader1;
-        private Label label26;
-        private Label label25;
+        private Label AOC_Max_label;
+        private Label AOC_Min_label;
         private Label label27;
         private Label label14;
         private CheckBox checkBox1;
@@ -206,8 +206,8 @@ namespace LantaTo
         private Label label49;
         private Label label50;
         private Label label51;
-        private Label label52;
-        private Label label53;
+        private Label DALI_AOC_Max_label;
+        private Label DALI_AOC_Min_label;
         private Label label54;
         private TextBox DALI_AOC_value;
         private Label label28;
@@ -318,13 +318,13 @@ namespace LantaTo
             switch (e.KeyChar)
             {
                 case '\r':
-                    // Bounds come from label25/label26, set by ReadDeviceInfo. Clamping must
-                    // happen before TrackBar.Value is set, because a value outside
+                    // Bounds come from AOC_Min_label/AOC_Max_label, set by ReadDeviceInfo.
+                    // Clamping must happen before TrackBar.Value is set, because a value outside
                     // Minimum..Maximum throws. Example: min 100, max 700, typed 900 gives 700, and
                     // an empty box gives 100.
                     AOC = (int)StrTofloat(AOC_value.Text);
-                    AOC_min = int.Parse(label25.Text);
-                    AOC_max = int.Parse(label26.Text);
+                    AOC_min = int.Parse(AOC_Min_label.Text);
+                    AOC_max = int.Parse(AOC_Max_label.Text);
 
                     if (AOC < AOC_min)
                     {
@@ -413,12 +413,12 @@ namespace LantaTo
                     }
                     XmlNode XML_TS_AOC = root.SelectSingleNode("AOC_value");
                     MCU_NFC_XML_AOC = XML_TS_AOC.SelectSingleNode("AOC").InnerText;
-                    // The accepted range is inclusive and comes from label25/label26, which
-                    // ReadDeviceInfo fills with the unit's nominal current limits. Read the device
+                    // The accepted range is inclusive and comes from AOC_Min_label/AOC_Max_label,
+                    // which ReadDeviceInfo fills with the unit's nominal current limits. Read the device
                     // first, or int.Parse runs on whatever those labels hold.
                     int XMLDesireAOC = int.Parse(MCU_NFC_XML_AOC);
-                    int ValideMinAOC = int.Parse(label25.Text);
-                    int ValideMaxAOC = int.Parse(label26.Text);
+                    int ValideMinAOC = int.Parse(AOC_Min_label.Text);
+                    int ValideMaxAOC = int.Parse(AOC_Max_label.Text);
                     if (XMLDesireAOC < ValideMinAOC || XMLDesireAOC > ValideMaxAOC)
                     {
                         UpdateLog("AOC in XML out of range !", ReadWriteStauts.Failed, false);
@@ -660,11 +660,11 @@ namespace LantaTo
             MaxNormCurrent.Text = stAOCNorm.usMaximumNominalCurrent.ToString();
             MaxLedVolt.Text = stAOCNorm.usMaximumLedVoltage.ToString();
             // These limits bound both the slider and the clamp/range checks that read
-            // label25/label26.
+            // AOC_Min_label/AOC_Max_label.
             AOCtrackBar.Maximum = stAOCNorm.usMaximumNominalCurrent;
-            label26.Text = stAOCNorm.usMaximumNominalCurrent.ToString();
+            AOC_Max_label.Text = stAOCNorm.usMaximumNominalCurrent.ToString();
             AOCtrackBar.Minimum = stAOCNorm.usMinimumNominalCurrent;
-            label25.Text = stAOCNorm.usMinimumNominalCurrent.ToString();
+            AOC_Min_label.Text = stAOCNorm.usMinimumNominalCurrent.ToString();
             // The value box starts at the minimum so it lies within the new slider range.
             AOC_value.Text = stAOCNorm.usMinimumNominalCurrent.ToString();
             // Tick spacing is one twentieth of the maximum, e.g. 1050 / 20 = 52.
