@@ -17,9 +17,9 @@ namespace LantaTo
             this.StatusTAG = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusEmpty = new System.Windows.Forms.ToolStripStatusLabel();
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-            this.Empty_left_pannel = new System.Windows.Forms.Panel();
+            this.Empty_left_panel = new System.Windows.Forms.Panel();
             this.Empty_scan_BT = new System.Windows.Forms.Button();
-            this.Empty_right_pannel = new System.Windows.Forms.Panel();
+            this.Empty_right_panel = new System.Windows.Forms.Panel();
             this.MCU_NFC_left_panel = new System.Windows.Forms.Panel();
             this.MCU_NFC_Scan_BT = new System.Windows.Forms.Button();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
@@ -173,8 +173,8 @@ namespace LantaTo
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();
-            this.Empty_left_pannel.SuspendLayout();
-            this.Empty_right_pannel.SuspendLayout();
+            this.Empty_left_panel.SuspendLayout();
+            this.Empty_right_panel.SuspendLayout();
             this.MCU_NFC_left_panel.SuspendLayout();
             this.groupBox3.SuspendLayout();
             this.groupBox4.SuspendLayout();
@@ -287,8 +287,8 @@ namespace LantaTo
             // 
             // splitContainer1
             // 
-            this.splitContainer1.Panel1.Controls.Add(this.Empty_left_pannel);
-            this.splitContainer1.Panel1.Controls.Add(this.Empty_right_pannel);
+            this.splitContainer1.Panel1.Controls.Add(this.Empty_left_panel);
+            this.splitContainer1.Panel1.Controls.Add(this.Empty_right_panel);
             this.splitContainer1.Panel1.Controls.Add(this.MCU_NFC_left_panel);
             this.splitContainer1.Panel1.Controls.Add(this.MCU_NFC_right_panel);
             this.splitContainer1.Panel1.Controls.Add(this.NFC_PWM_left_panel);
@@ -304,13 +304,13 @@ namespace LantaTo
             this.splitContainer1.SplitterDistance = 500;
             this.splitContainer1.TabIndex = 0;
             // 
-            // Empty_left_pannel
+            // Empty_left_panel
             // 
-            this.Empty_left_pannel.Controls.Add(this.Empty_scan_BT);
-            this.Empty_left_pannel.Location = new System.Drawing.Point(0, 0);
-            this.Empty_left_pannel.Name = "Empty_left_pannel";
-            this.Empty_left_pannel.Size = new System.Drawing.Size(500, 500);
-            this.Empty_left_pannel.TabIndex = 0;
+            this.Empty_left_panel.Controls.Add(this.Empty_scan_BT);
+            this.Empty_left_panel.Location = new System.Drawing.Point(0, 0);
+            this.Empty_left_panel.Name = "Empty_left_panel";
+            this.Empty_left_panel.Size = new System.Drawing.Size(500, 500);
+            this.Empty_left_panel.TabIndex = 0;
             // 
             // Empty_scan_BT
             // 
@@ -322,12 +322,12 @@ namespace LantaTo
             this.Empty_scan_BT.UseVisualStyleBackColor = true;
             this.Empty_scan_BT.Click += new System.EventHandler(this.Empty_scan_BT_Click);
             // 
-            // Empty_right_pannel
+            // Empty_right_panel
             // 
-            this.Empty_right_pannel.Location = new System.Drawing.Point(500, 0);
-            this.Empty_right_pannel.Name = "Empty_right_pannel";
-            this.Empty_right_pannel.Size = new System.Drawing.Size(600, 500);
-            this.Empty_right_pannel.TabIndex = 1;
+            this.Empty_right_panel.Location = new System.Drawing.Point(500, 0);
+            this.Empty_right_panel.Name = "Empty_right_panel";
+            this.Empty_right_panel.Size = new System.Drawing.Size(600, 500);
+            this.Empty_right_panel.TabIndex = 1;
             // 
             // MCU_NFC_left_panel
             // 
@@ -1712,8 +1712,8 @@ namespace LantaTo
             this.groupBox3.ResumeLayout(false);
             this.groupBox3.PerformLayout();
             this.MCU_NFC_left_panel.ResumeLayout(false);
-            this.Empty_right_pannel.ResumeLayout(false);
-            this.Empty_left_pannel.ResumeLayout(false);
+            this.Empty_right_panel.ResumeLayout(false);
+            this.Empty_left_panel.ResumeLayout(false);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.splitContainer1)).EndInit();

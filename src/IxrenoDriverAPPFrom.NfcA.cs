@@ -45,8 +45,8 @@ namespace LantaTo
 
             //初始化调整空白单元置顶
             //设置NFC_PWM、MCU_NFC、DALI单元端到最底端
-            Empty_left_pannel.BringToFront();
-            Empty_right_pannel.BringToFront();
+            Empty_left_panel.BringToFront();
+            Empty_right_panel.BringToFront();
 
             // The empty panels stay on top, so no driver-specific panel shows until one is brought
             // forward.
@@ -973,8 +973,8 @@ namespace LantaTo
             {
                 Pointer_1 = Marshal.AllocHGlobal(50);
                 sCmd = "010202010D";
-                Int32 test = CR95HF_Method.CR95HFDll_STCmd(sCmd, Pointer_1); 
-                if (test != 0)
+                Int32 status = CR95HF_Method.CR95HFDll_STCmd(sCmd, Pointer_1); 
+                if (status != 0)
                 {
                     Marshal.FreeHGlobal(Pointer_1);
                     UpdateLog("Please close to tag!", ReadWriteStauts.Failed, false);

@@ -935,8 +935,8 @@ namespace LantaTo
         public void MCU_NFC_InterfaceShow()
         {
             // All panels share the same place, so only the z-order decides which pair is visible.
-            Empty_left_pannel.SendToBack();
-            Empty_right_pannel.SendToBack();
+            Empty_left_panel.SendToBack();
+            Empty_right_panel.SendToBack();
             NFC_PWM_left_panel.SendToBack();
             NFC_PWM_right_panel.SendToBack();
             DALI_NFC_left_panel.SendToBack();
@@ -947,8 +947,8 @@ namespace LantaTo
 
         public void NFC_PWM_InterfaceShow()
         {
-            Empty_left_pannel.SendToBack();
-            Empty_right_pannel.SendToBack();
+            Empty_left_panel.SendToBack();
+            Empty_right_panel.SendToBack();
             NFC_PWM_left_panel.BringToFront();
             NFC_PWM_right_panel.BringToFront();
             DALI_NFC_left_panel.SendToBack();
@@ -959,8 +959,8 @@ namespace LantaTo
 
         public void DALI_NFC_InterfaceShow()
         {
-            Empty_left_pannel.SendToBack();
-            Empty_right_pannel.SendToBack();
+            Empty_left_panel.SendToBack();
+            Empty_right_panel.SendToBack();
             NFC_PWM_left_panel.SendToBack();
             NFC_PWM_right_panel.SendToBack();
             DALI_NFC_left_panel.BringToFront();

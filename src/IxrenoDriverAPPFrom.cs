@@ -160,9 +160,9 @@ namespace LantaTo
         private Button NFC_PWM_scan_button;
         private Label label4;
         private TextBox NFC_PWM_Percentage;
-        private Panel Empty_left_pannel;
+        private Panel Empty_left_panel;
         private Button Empty_scan_BT;
-        private Panel Empty_right_pannel;
+        private Panel Empty_right_panel;
         private ToolStripStatusLabel StatusTAG;
         private ToolStripStatusLabel StatusEmpty;
         private ContextMenuStrip ListviewClearCMS;

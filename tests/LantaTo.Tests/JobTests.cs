@@ -22,7 +22,7 @@ namespace LantaTo.Tests
                 {
                     Assert.Equal(new[] { "Connection config", "Config mode", "Driver type selection", "About" },
                         app.Get<MenuStrip>("menuStrip1").Items.Cast<ToolStripItem>().Select(i => i.Text));
-                    Assert.True(app.Shows("Empty_left_pannel", "Empty_right_pannel"));
+                    Assert.True(app.Shows("Empty_left_panel", "Empty_right_panel"));
                     Assert.Equal(3, app.Get<ListView>("listViewLog").Columns.Count);
                     Assert.Equal(" | Reader status NOK |", app.Get<ToolStripItem>("StatusNFCReader").Text);
                 }

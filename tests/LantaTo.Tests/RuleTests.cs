@@ -64,7 +64,7 @@ namespace LantaTo.Tests
                 {
                     app.Answering(() => app.Click("Empty_scan_BT"));
                     Assert.Single(app.Dialogs);
-                    Assert.True(app.Shows("Empty_left_pannel", "Empty_right_pannel"));
+                    Assert.True(app.Shows("Empty_left_panel", "Empty_right_panel"));
                 }
             });
         }
@@ -82,7 +82,7 @@ namespace LantaTo.Tests
                     app.Answering(() => app.Click("Empty_scan_BT"));
                     Assert.Contains("Please close to tag!", app.Log);
                     Assert.Single(app.Dialogs);
-                    Assert.True(app.Shows("Empty_left_pannel", "Empty_right_pannel"));
+                    Assert.True(app.Shows("Empty_left_panel", "Empty_right_panel"));
                 }
             });
         }
